@@ -149,10 +149,8 @@ public class BuyItem : MonoBehaviour {
 				
 				break;
 				
-			// Fish passes the count from index 5, which Sheep also reads, but the maximum from
-			// index 6.
 			case "Fish":
-			BuyObject(gameObject.name,buy.arrayNumberShopAnimal[5],buy.arrayMaxShopAnimal[6],600);
+			BuyObject(gameObject.name,buy.arrayNumberShopAnimal[6],buy.arrayMaxShopAnimal[6],600);
 				
 				break;
 				

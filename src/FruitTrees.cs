@@ -50,8 +50,7 @@ public class FruitTrees : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// state is never set in this class, so Update always runs and clicks never reach ThuHoach
-		// here.
+		// state is set once the tree is ripe and cleared by the harvest; while set, a click harvests.
 		if(!state){
 		switch (gameObject.name)
 		{
@@ -235,7 +234,7 @@ public class FruitTrees : MonoBehaviour {
 	{
 		// The first child is the ripe marker, hidden again on harvest.
 		gameObject.transform.GetChild(0).gameObject.SetActive(true);
-
+		state = true;
 	}
 	
 	public void Finished()
@@ -268,6 +267,7 @@ public class FruitTrees : MonoBehaviour {
 			break;
 		}
 		gameObject.transform.GetChild(0).gameObject.SetActive(false);
+		state = false;
 		// Restarts growth from now for the next crop.
 		timeStart=DateTime.Now;
 	}

@@ -111,7 +111,7 @@ public class Load : MonoBehaviour {
         breed.xeng = PlayerPrefs.GetInt("xeng");
         breed.vandai = PlayerPrefs.GetInt("vandai");
         breed.bangkeo = PlayerPrefs.GetInt("bangkeo");
-        breed.bangkeo = PlayerPrefs.GetInt("dinhoc");
+        breed.dinhoc = PlayerPrefs.GetInt("dinhoc");
         breed.totalStorage = PlayerPrefs.GetInt("totalstorage");
         breed.totalBreed = PlayerPrefs.GetInt("totalbreed");
         // Throws if the statebreed key was never saved.

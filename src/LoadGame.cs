@@ -147,7 +147,7 @@ public class LoadGame : MonoBehaviour {
 	/// </summary>
 	public void LoadDataGame ()
 	{
-		test("DataGame");
+		xmlDoc.LoadXml(test("DataGame"));
 		XmlNodeList xmlnodelist = xmlDoc.GetElementsByTagName ("Data");
 		foreach (XmlElement data in xmlDoc.SelectNodes("Data")) {
 

@@ -237,11 +237,11 @@ public class MenuManager : Singleton<MenuManager>
 				break;
 
 				case "RaspbenyTree":
-				if (Singleton<CropManager>.Instance.numberPhucBon > 0)
+				if (Singleton<CropManager>.Instance.numberAnhDao > 0)
 				{
 					if (!isDelete)
 					{
-						Singleton<CropManager>.Instance.numberPhucBon += number;
+						Singleton<CropManager>.Instance.numberAnhDao += number;
 						totalGold += 25;
 						totalExpenvice += 25;
 						Recive(name);
@@ -253,7 +253,7 @@ public class MenuManager : Singleton<MenuManager>
 				}
 				if (isDelete)
 				{
-					Singleton<CropManager>.Instance.numberPhucBon += number;
+					Singleton<CropManager>.Instance.numberAnhDao += number;
 				}
 				break;
 

@@ -84,12 +84,12 @@ public class SaveGame : Singleton<SaveGame>
     /// </summary>
     void SaveDateGame()
     {
-        // name here is the GameObject name inherited from Component, not a file name passed in.
-        filePath =   "jar:file://" + Application.dataPath + "!/assets/" + name;
+        // The same file that LoadGame.test reads at start.
+        filePath = Application.streamingAssetsPath + "/DataGame.xml";
         XmlDocument xmldoc = new XmlDocument();
         // A null resolver stops the parser from fetching external DTDs or entities while loading.
         xmldoc.XmlResolver = null;
-        xmldoc.LoadXml(filePath);
+        xmldoc.Load(filePath);
         XmlElement root = xmldoc.DocumentElement; 
         
         // Clears all children and attributes of the root so each save replaces the old values
@@ -651,9 +651,8 @@ public class SaveGame : Singleton<SaveGame>
 
         root.AppendChild(eTotalStoreFood);
         eTotalStoreFood.InnerText = string.Empty + crop.totalFood;
-        // Triggers the archive read only after the whole document has been built in memory. xmldoc
-        // itself is never saved by this method.
-        test("DataGame.xml");
+        // Writes the whole document back once it has been built in memory.
+        xmldoc.Save(filePath);
     }
     /// <summary>
     /// Writes one State element per direct child of objecHavoc, holding that child's activeSelf.
