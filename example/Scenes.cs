@@ -52,11 +52,12 @@ public static class Scenes
         return label;
     }
     static Text Txt(string name, GameObject parent) { return Obj(name, parent).AddComponent<Text>(); }
-    /// <summary>A UI widget: a 3D collider takes presses; click calls the handler.</summary>
+    /// <summary>A UI widget: a 3D collider takes presses, which keep the camera still; click calls the handler.</summary>
     static GameObject Widget(string name, GameObject parent, Action click = null, float x = 0, float y = 0, bool active = true)
     {
         var g = Obj(name, parent, x, y, active);
         g.AddComponent<BoxCollider>();
+        g.AddComponent<BlockClick>();
         g.layer = 5;
         if (click != null) g.AddComponent<Relay>().onClick = n => click();
         return g;
@@ -69,7 +70,6 @@ public static class Scenes
         var relay = g.AddComponent<Relay>();
         relay.onPress = n => move.OnPressUI(n);
         relay.onRelease = n => move.OnClickUI();
-        g.AddComponent<BlockClick>();
         return g;
     }
     /// <summary>A world object: sprite and 2D collider.</summary>
@@ -127,8 +127,10 @@ public static class Scenes
         }
         var viewport = Camera("Viewport Camera", 1).AddComponent<UIViewport>();
         viewport.sourceCamera = main.GetComponent<Camera>();
-        viewport.topLeft = Obj("TopLeft", null, -2, 2).transform;
-        viewport.bottomRight = Obj("BottomRight", null, 2, -2).transform;
+        viewport.topLeft = Widget("TopLeft", null, null, -2, 2).transform;
+        viewport.bottomRight = Widget("BottomRight", null, null, 2, -2).transform;
+        viewport.topLeft.gameObject.AddComponent<MoveItem>();
+        viewport.bottomRight.gameObject.AddComponent<MoveItem>();
     }
 
     // ---- scene 1: the farm ----
@@ -149,12 +151,13 @@ public static class Scenes
         // HUD and shop panel
         var hud = Obj("HUD", ui);
         var control = hud.AddComponent<UiControl>();
-        control.star = Label("Star", hud); control.gold = Label("Gold", hud);
+        control.star = Label("Level", hud); control.gold = Label("Gold", hud);
         control.ruby = Label("Ruby", hud); control.score = Label("Score", hud);
         control.ButtonShop = Widget("BtnShop", hud);
         control.ButtonShop.AddComponent<BtnShop>();
         control.ButtonMoveDown = Widget("BtnMoveDown", hud, control.MoveDownTabBar);
         Widget("BtnPause", hud).AddComponent<BtnPause>();
+        Widget("DragIcon", hud).AddComponent<MoveItem>();
         control.volume = new[] { Widget("VolumeOn", hud, control.ButtonVolume), Widget("VolumeOff", hud, control.ButtonVolume, active: false) };
         control.sound = new[] { Widget("SoundOn", hud, control.ButtonSound), Widget("SoundOff", hud, control.ButtonSound, active: false) };
         control.move = new[] { Widget("MoveOn", hud, control.Move), Widget("MoveOff", hud, control.Move, active: false) };
@@ -164,7 +167,6 @@ public static class Scenes
         foreach (var b in new[] { music.btnMusicOn, music.btnMusicOff }) b.AddComponent<BtnMusic>();
 
         control.PanelShop = Obj("PanelShop", ui, -0.78f, 0.442f);
-        control.PanelShop.AddComponent<BlockClick>();
         var shop = control.PanelShop.AddComponent<ShopGUIManager>();
         string[] tabs = { "Chuong", "Animal", "MayMoc", "Tree", "TrangTri" };
         Action[] tabClicks = { shop.BtChuong, shop.BtAnimal, shop.BtMayMoc, shop.BtTree, shop.BtTrangTri };
@@ -249,7 +251,7 @@ public static class Scenes
         // the machine queue inside the Plan's wait panel
         var wait = plan.wait.AddComponent<Wait>();
         wait.wait = plan.wait;
-        wait.boarBuy = Obj("BoardBuy", plan.wait, active: false);
+        wait.boarBuy = Obj("BoardBuy", ui, active: false);
         Widget("BtnBuy", wait.boarBuy, wait.BuyO);
         Widget("BtnExit", wait.boarBuy, wait.ExitBoardBuy);
         wait.buttonWait = new GameObject[5];

@@ -42,9 +42,7 @@ namespace UnityEngine
         /// <summary>Clears the world, the clock and the input, as a fresh start of the player.</summary>
         public static void Reset()
         {
-            foreach (var g in objects) g.destroyed = true;
-            objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); destroyQueue.Clear();
-            invokes.Clear(); coroutines.Clear(); touching.Clear();
+            Clear();
             time = 0; frameCount = 0; pendingLevel = -1; loadedLevel = -1; quitRequested = false;
             Input.Reset(); Pointer.Reset();
         }
@@ -52,11 +50,16 @@ namespace UnityEngine
         /// <summary>Replaces the world with scene index, built by the host's registered code.</summary>
         public static void LoadScene(int index)
         {
-            foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
-            objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); destroyQueue.Clear();
-            invokes.Clear(); coroutines.Clear(); touching.Clear(); Pointer.Reset();
+            Clear();
+            Pointer.Reset();
             loadedLevel = index;
             Build(scenes[index]);
+        }
+        static void Clear()
+        {
+            foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
+            objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); destroyQueue.Clear();
+            invokes.Clear(); coroutines.Clear(); touching.Clear();
         }
         internal static void RequestLevel(int index) { pendingLevel = index; }
 
@@ -255,19 +258,20 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                     if (colliders[i].gameObject != colliders[j].gameObject && colliders[i].Overlaps(colliders[j]))
                         now.Add((colliders[i], colliders[j]));
-            foreach (var p in now.OrderBy(p => p.Item1.gameObject.order).ThenBy(p => p.Item2.gameObject.order))
-            {
-                string message = touching.Contains(p) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-                Broadcast(p.Item1.gameObject, message, p.Item2);
-                Broadcast(p.Item2.gameObject, message, p.Item1);
-            }
-            foreach (var p in touching.Where(p => !now.Contains(p)).ToList())
+            var before = touching;
+            touching = now;
+            foreach (var p in before.Where(p => !now.Contains(p)).ToList())
             {
                 if (p.Item1.destroyed || p.Item2.destroyed) continue;
                 Broadcast(p.Item1.gameObject, "OnTriggerExit2D", p.Item2);
                 Broadcast(p.Item2.gameObject, "OnTriggerExit2D", p.Item1);
             }
-            touching = now;
+            foreach (var p in now.OrderBy(p => p.Item1.gameObject.order).ThenBy(p => p.Item2.gameObject.order))
+            {
+                string message = before.Contains(p) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
+                Broadcast(p.Item1.gameObject, message, p.Item2);
+                Broadcast(p.Item2.gameObject, message, p.Item1);
+            }
         }
 
         /// <summary>The topmost active enabled 2D collider at a world point (sorting order, then the newest).</summary>
