@@ -595,7 +595,8 @@ public class JobTests : GameTest
         Do("release");
         Assert.False(UiControl.Instance.isCheckUI);
         Do("click Dat/Patch", "press " + Plan + "/Dat/Wheat", "wait 0.1");
-        Assert.Equal("plant0", GameObject.Find("Wheat").GetComponent<SpriteRenderer>().sprite.name);
+        var icon = Engine.AllObjects().Single(g => g.GetComponent<Item>() != null);
+        Assert.Equal(("Wheat", "plant0"), (icon.name, icon.GetComponent<SpriteRenderer>().sprite.name));
         Do("release");
     }
 
