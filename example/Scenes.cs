@@ -274,6 +274,11 @@ public static class Scenes
         var stall = Obj("MenuStall", ui, active: false);
         var exitPanel = Obj("PanelExit", ui, active: false);
 
+        // the truck starts before Load restores it
+        var car = Thing("Car", null, -0.51f, 0, 1, 0.6f, order: 3).AddComponent<Car>();
+        car.sprite = Art("car", 3);
+        car.game = Obj("CarGame", null);
+
         // managers; LoadGame and SaveGame before Load, so a saved farm wins
         var managers = Obj("Managers", null);
         var game = managers.AddComponent<GameManager>();
@@ -368,9 +373,6 @@ public static class Scenes
         Widget("BtnUpgrade", barnBoard, breed.ButtonUpgrade);
         Widget("BtnExit", barnBoard, breed.Exit);
 
-        var car = Thing("Car", null, -0.51f, 0, 1, 0.6f, order: 3).AddComponent<Car>();
-        car.sprite = Art("car", 3);
-        car.game = Obj("CarGame", null);
 
         // groups
         var dat = Obj("Dat", null);

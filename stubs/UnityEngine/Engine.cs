@@ -333,9 +333,10 @@ namespace UnityEngine
                     }
                     bool widget = target != null && target.GetComponent<Collider>() != null;
                     SetTouch();
+                    bool newlySelected = widget && selected != target;
                     if (selected != null && selected != target) Broadcast(selected, "OnSelect", false);
                     selected = widget ? target : null;
-                    if (widget) { widgetTarget = target; Broadcast(target, "OnPress", true); Broadcast(target, "OnSelect", true); }
+                    if (widget) { widgetTarget = target; Broadcast(target, "OnPress", true); if (newlySelected) Broadcast(target, "OnSelect", true); }
                     else if (target != null) { worldTarget = target; Broadcast(target, "OnMouseDown", null); }
                     return;
                 }
