@@ -189,6 +189,9 @@ public static class Host
         var text = new StringBuilder("scene " + Engine.loadedLevel + ", time " + Engine.time.ToString("0.00") + "s\n");
         var shown = Engine.AllObjects().Where(g => g.activeInHierarchy).ToList();
         text.Append("buttons: " + string.Join(", ", shown.Where(g => g.GetComponent<Collider>() is Collider c && c.enabled).Select(PathOf)) + "\n");
+        var panels = shown.Where(g => g.transform.parent != null && g.transform.parent.parent == null && (g.transform.parent.name == "UI" || g.transform.parent.name == "Menu") && g.transform.childCount > 0);
+        text.Append("panels: " + string.Join(", ", panels.Select(PathOf)) + "\n");
+        if (UIItemSlot.heldItem != null) text.Append("held item: " + UIItemSlot.heldItem.name + "\n");
         foreach (var g in shown)
         {
             var parts = new List<string>();
@@ -230,7 +233,7 @@ public static class Host
     static string Value(object v)
     {
         if (v == null || v is Object o && o == null) return "null";
-        if (v is string s) return "\"" + s + "\"";
+        if (v is string s) return "\"" + (s.Length > 60 ? s.Substring(0, 60) + "..." : s).Replace("\n", " ") + "\"";
         if (v is Object uo) return uo.name;
         if (v is Array a) return "[" + string.Join(", ", a.Cast<object>().Take(12).Select(Value)) + (a.Length > 12 ? ", ..." : "") + "]";
         if (v is Delegate) return "(handler)";

@@ -50,7 +50,7 @@ public class InvBaseItem
 
 public class InvGameItem
 {
-    public enum Quality { Poor, Common, Fine, Rare, Epic }
+    public enum Quality { Poor, Worn, Plain, Common, Sound, Good, Fine, Superior, Rare, Epic, Heroic, Mythic }
     public Quality quality = Quality.Common;
     public int itemLevel = 1;
     public readonly int baseItemID;
