@@ -72,6 +72,11 @@ public static class Host
             }
         }
         catch (HostError e) { return "error: " + e.Message; }
+        catch (TargetInvocationException e) { return "error: " + e.InnerException.Message; }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
+        {
+            return "error: " + e.Message;
+        }
     }
 
     class HostError : Exception { public HostError(string m) : base(m) { } }

@@ -23,8 +23,10 @@ public abstract class GameTest : IDisposable
 
     public void Dispose()
     {
+        var errors = Engine.errors.ToArray();
         Engine.Reset();
         Directory.Delete(folder, true);
+        Assert.Empty(errors);
     }
 
     protected static void Do(params string[] commands)

@@ -31,6 +31,8 @@ namespace UnityEngine
         public static int frameCount { get; private set; }
         public static int loadedLevel { get; private set; } = -1;
         public static bool quitRequested { get; internal set; }
+        /// <summary>Exceptions thrown by the game's scripts, which the engine logs and goes on.</summary>
+        public static readonly List<Exception> errors = new List<Exception>();
 
         static Engine() { CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture; CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 
@@ -43,6 +45,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Clear();
+            errors.Clear();
             time = 0; frameCount = 0; pendingLevel = -1; loadedLevel = -1; quitRequested = false;
             Input.Reset(); Pointer.Reset();
         }
@@ -137,7 +140,13 @@ namespace UnityEngine
             if (m == null || b.destroyed) return null;
             object result;
             try { result = m.Invoke(b, m.GetParameters().Length == 1 ? new[] { arg } : null); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            catch (TargetInvocationException e)
+            {
+                // As the engine does, a script's exception is logged and the frame goes on.
+                errors.Add(e.InnerException);
+                Console.Error.WriteLine(e.InnerException);
+                return null;
+            }
             if (result is IEnumerator routine) StartCoroutine(b, routine);
             return result;
         }
