@@ -181,7 +181,7 @@ namespace UnityEngine
                 if (y is WaitForSeconds w) co.resumeAt = time + w.seconds;
                 else if (y is WWW www) co.waitFor = www;
                 else if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-                else co.resumeAt = time + FrameTime / 2;
+                else co.resumeAt = time + FrameTime;
                 return;
             }
             coroutines.Remove(co);
