@@ -73,7 +73,6 @@ namespace UnityEngine
         public void Play(string stateName) { state = stateName; }
         public void SetTrigger(string name) { state = name; }
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
     }
 
     public class AudioSource : Behaviour { public bool mute; }

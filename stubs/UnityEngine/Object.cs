@@ -84,11 +84,6 @@ namespace UnityEngine
             foreach (var c in components) if (!c.destroyed && c is T t) return t;
             return default(T);
         }
-        public Component GetComponent(Type type)
-        {
-            foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 
         public T AddComponent<T>() where T : Component, new()
@@ -173,7 +168,6 @@ namespace UnityEngine
             get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
-        public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
         public Vector3 lossyScale
         {
             get
@@ -197,7 +191,6 @@ namespace UnityEngine
                 Engine.ActiveChanged(gameObject, was);
             }
         }
-        public void SetParent(Transform p) { parent = p; }
 
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }

@@ -74,7 +74,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) { return float.TryParse(Get(key), out var v) ? v : defaultValue; }
         public static string GetString(string key) { return Get(key) ?? ""; }
         public static bool HasKey(string key) { return Values().ContainsKey(key); }
-        public static void DeleteAll() { Values().Clear(); Save(); }
         public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values())); }
     }
 
@@ -113,13 +112,12 @@ namespace UnityEngine
     public class WWW
     {
         public string text { get; private set; }
-        public string error { get; private set; }
         public bool isDone { get { return true; } }
         public WWW(string url)
         {
             string file = url.StartsWith("file://") ? url.Substring(7) : null;
             if (file != null && File.Exists(file)) text = File.ReadAllText(file);
-            else { text = ""; error = "cannot open " + url; }
+            else text = "";
         }
     }
 

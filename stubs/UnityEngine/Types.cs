@@ -74,7 +74,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
-        public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
     }
 
     public static class Random
@@ -111,7 +110,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return Engine.FrameTime; } }
-        public static float time { get { return Engine.time; } }
     }
 
     public static class Screen
