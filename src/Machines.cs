@@ -558,7 +558,10 @@ public class Machines : MonoBehaviour
 				animator.SetBool ("Run", false);
 				wait.ChangedReceive (this.gameObject,processFodd,numberOStart);
 			} else {
-				Recieve (processFodd [0]);
+				// The next job is already in slot 0: restart the clock for it.
+				isState = true;
+				ProcessedWait ();
+				wait.ChangedReceive (this.gameObject,processFodd,numberOStart);
 			}
 		}
 	}

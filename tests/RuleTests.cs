@@ -121,11 +121,14 @@ public class RuleTests : GameTest
         Do("click MayMoc/FeedMill", "drag \"" + Plan + "/MayMoc/FeedMill/Cow Feed\" MayMoc/FeedMill");
         Assert.Equal((1, "Cow Feed", 6, 4), (mill.prossed, mill.processFodd[1], Crop.numberNgo, Crop.numberDauTuong));
         Assert.Equal(new[] { "wait2", "wait3", "wait0" }, Enumerable.Range(1, 3).Select(i => Get<UnityEngine.UI.Image>(Plan + "/Wait/Wait" + i + "/Icon").sprite.name));
+        mill.ChangedOStart();
+        Do("click MayMoc/FeedMill", "drag \"" + Plan + "/MayMoc/FeedMill/Chicken Feed\" MayMoc/FeedMill");
         mill.Finished();
         Do("wait 0.1");
-        Assert.Equal(("Cow Feed", 0, 1500), (mill.processFodd[0], mill.prossed, mill.totalTime));
+        Assert.Equal(("Cow Feed", "Chicken Feed", 1, 1500), (mill.processFodd[0], mill.processFodd[1], mill.prossed, mill.totalTime));
         mill.Finished();
         Do("wait 0.1");
+        Assert.Equal(("Chicken Feed", 0, 1140), (mill.processFodd[0], mill.prossed, mill.totalTime));
         Assert.Equal((1, "Chicken Feed", "Cow Feed"), (mill.count, mill.completedFood[0], mill.completedFood[1]));
         Do("click MayMoc/FeedMill", "wait 0.1");
         Assert.Equal((0, 3, 0), (Breed.taga, Breed.tabo, mill.count));
