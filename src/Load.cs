@@ -87,6 +87,8 @@ public class Load : MonoBehaviour {
         breed.tade = PlayerPrefs.GetInt("tade");
         breed.tatho = PlayerPrefs.GetInt("tatho");
         breed.tacuu = PlayerPrefs.GetInt("tacuu");
+        breed.taca = PlayerPrefs.GetInt("taca");
+        breed.ca = PlayerPrefs.GetInt("ca");
         breed.molasses= PlayerPrefs.GetInt("molasses");
         breed.whitesugar = PlayerPrefs.GetInt("whitesugar");
         breed.brownsugar = PlayerPrefs.GetInt("brownsugar");

@@ -133,6 +133,8 @@ public class Save : Singleton<Save>
         PlayerPrefs.SetInt("tade", breed.tade);
         PlayerPrefs.SetInt("tatho", breed.tatho);
         PlayerPrefs.SetInt("tacuu", breed.tacuu);
+        PlayerPrefs.SetInt("taca", breed.taca);
+        PlayerPrefs.SetInt("ca", breed.ca);
         PlayerPrefs.SetInt("molasses", breed.molasses);
         PlayerPrefs.SetInt("whitesugar", breed.whitesugar);
         PlayerPrefs.SetInt("brownsugar", breed.brownsugar);

@@ -235,7 +235,7 @@ public class RuleTests : GameTest
     public void SaveLoad_PlayerPrefsKeepPartsAnimalsTreesAndCar()
     {
         NewFarm();
-        Breed.bangkeo = 2; Breed.dinhoc = 3; Breed.vandai = 1;
+        Breed.bangkeo = 2; Breed.dinhoc = 3; Breed.vandai = 1; Breed.taca = 4; Breed.ca = 5;
         Breed.taga = 1;
         Do("click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
         var fed = Get<Animals>("Chuong/ChickenCoop/Chicken").timeStart;
@@ -243,7 +243,7 @@ public class RuleTests : GameTest
         Game.level = 2;
         Get<Car>("Car").goldVend = 12;
         Do("wait 0.1", "click UI/HUD/BtnPause", "click UI/PanelExit/BtYes", "wait 2", "click Menu/Play", "wait 0.1");
-        Assert.Equal((2, 3, 1), (Breed.bangkeo, Breed.dinhoc, Breed.vandai));
+        Assert.Equal((2, 3, 1, 4, 5), (Breed.bangkeo, Breed.dinhoc, Breed.vandai, Breed.taca, Breed.ca));
         var chicken = Get<Animals>("Chuong/ChickenCoop/Chicken");
         Assert.Equal(("Worry", "Eat", fed.ToString()), (chicken.stateEnum, Get<Animator>("Chuong/ChickenCoop/Chicken").state, chicken.timeStart.ToString()));
         Assert.Equal((12, "car0", new Vector3(-0.51f, 0, 0)), (Get<Car>("Car").goldVend, Get<SpriteRenderer>("Car").sprite.name, Get("Car").transform.position));
