@@ -46,16 +46,22 @@ public static class Host
             switch (words[0])
             {
                 case "load": Engine.LoadScene(int.Parse(words[1])); Engine.Step(); return "";
-                case "click": return Click(Find(words[1]));
-                case "press": return Press(words.Skip(1).ToList());
+                case "click":
+                    {
+                        string refused = PressOn(Find(words[1]));
+                        if (refused == "") { Engine.Pointer.Release(); Engine.Step(); }
+                        return refused;
+                    }
+                case "press":
+                    if (words.Count > 2 && float.TryParse(words[1], out _)) { Engine.Pointer.Press(Point(words.Skip(1).ToList()), null); Engine.Step(); return ""; }
+                    return PressOn(Find(words[1]));
                 case "move": Glide(Point(words.Skip(1).ToList())); return "";
                 case "release": Engine.Pointer.Release(); Engine.Step(); return "";
                 case "drag":
                     {
-                        var from = Find(words[1]); var to = Find(words[2]);
-                        string refused = Refused(from);
-                        if (refused != null) return refused;
-                        Engine.Pointer.Press(ScreenOf(from), from); Engine.Step();
+                        var to = Find(words[2]);
+                        string refused = PressOn(Find(words[1]));
+                        if (refused != "") return refused;
                         Glide(ScreenOf(to));
                         Engine.Pointer.Release(); Engine.Step();
                         return "";
@@ -132,31 +138,14 @@ public static class Host
         return args.Count >= 2 && float.TryParse(args[0], out var x) ? new Vector2(x, float.Parse(args[1])) : ScreenOf(Find(args[0]));
     }
 
-    static string Refused(GameObject g)
+    /// <summary>Presses the pointer on an object that takes clicks now, for one frame; otherwise says why not.</summary>
+    static string PressOn(GameObject g)
     {
         if (!g.activeInHierarchy) return "error: " + PathOf(g) + " is not active";
         var widget = g.GetComponent<Collider>();
         var body = g.GetComponent<Collider2D>();
         if (widget == null && body == null) return "error: " + PathOf(g) + " has no collider";
         if (widget != null ? !widget.enabled : !body.enabled) return "error: " + PathOf(g) + " does not take clicks now";
-        return null;
-    }
-
-    static string Click(GameObject g)
-    {
-        string refused = Refused(g);
-        if (refused != null) return refused;
-        Engine.Pointer.Press(ScreenOf(g), g); Engine.Step();
-        Engine.Pointer.Release(); Engine.Step();
-        return "";
-    }
-
-    static string Press(List<string> args)
-    {
-        if (args.Count >= 2 && float.TryParse(args[0], out _)) { Engine.Pointer.Press(Point(args), null); Engine.Step(); return ""; }
-        var g = Find(args[0]);
-        string refused = Refused(g);
-        if (refused != null) return refused;
         Engine.Pointer.Press(ScreenOf(g), g); Engine.Step();
         return "";
     }

@@ -343,35 +343,25 @@ public static class Scenes
         breed.totalStorage = 50;
 
         crop.boardstorage = siloBoard;
-        crop.labelPage = Label("Title", siloBoard); crop.totalandnumber = Label("Total", siloBoard);
-        crop.panelFood = Obj("PanelFood", siloBoard);
-        crop.panelUpgrade = Obj("PanelUpgrade", siloBoard, active: false);
+        Board(siloBoard, crop.BtUpgrade, crop.Exit, out crop.labelPage, out crop.totalandnumber, out crop.panelFood, out crop.panelUpgrade, out crop.labelBefor, out crop.labelAfter);
         var foods = new[] { "Wheat", "Corn", "Carrot", "Sugarcane", "Soybean", "Lavender", "Apple", "Raspberry", "Blackberry", "Cocoa", "Coffee" }
             .Select(n => { var g = Obj(n, crop.panelFood); Label("Count", g); return g; }).ToArray();
         crop.luami = foods[0]; crop.ngo = foods[1]; crop.carot = foods[2]; crop.mia = foods[3]; crop.dautuong = foods[4]; crop.oaihuong = foods[5];
         crop.tao = foods[6]; crop.anhdao = foods[7]; crop.mamxoi = foods[8]; crop.cacoa = foods[9]; crop.cafe = foods[10];
-        crop.labelBefor = Label("Before", crop.panelUpgrade); crop.labelAfter = Label("After", crop.panelUpgrade);
         crop.buttonBullong = Part("Bolt", crop.panelUpgrade, crop.BuyBulong);
         crop.buttonNail = Part("Nail", crop.panelUpgrade, crop.BuyNail);
         crop.buttonSmallWooden = Part("Board", crop.panelUpgrade, crop.BuySmallWooden);
         crop.buttonCheck = Widget("BtnCheck", crop.panelUpgrade, crop.CheckUpgrade);
-        Widget("BtnUpgrade", siloBoard, crop.BtUpgrade);
-        Widget("BtnExit", siloBoard, crop.Exit);
 
         breed.panelFoodItemStorage = barnBoard;
-        breed.labelNameStorage = Label("Title", barnBoard); breed.labelStorage = Label("Total", barnBoard);
-        breed.panelFood = Obj("PanelFood", barnBoard);
-        breed.panelUpgrade = Obj("PanelUpgrade", barnBoard, active: false);
+        Board(barnBoard, breed.ButtonUpgrade, breed.Exit, out breed.labelNameStorage, out breed.labelStorage, out breed.panelFood, out breed.panelUpgrade, out breed.labelBefor, out breed.labelAfter);
         breed.grid1 = Grid("Grid1", breed.panelFood, "Chicken Feed", "Cow Feed", "Egg", "Dairy Cow", "Pig Feed", "Rabbit Feed", "Pork", "Rabbit Meat", "Sheep Feed", "Goat Feed", "Fleece", "Goat Milk", "Fish");
         breed.grid2 = Grid("Grid2", breed.panelFood, "Bread", "Wafers", "Cream", "Cheese", "Molasses", "White Sugar", "Cake 1", "Biscuit", "Popcorn 1", "Brown Sugar", "Cake 2", "Butter", "Smack", "Popcorn 2", "Beanie", "Cake 3", "Sweater");
         breed.grid3 = Grid("Grid3", breed.panelFood, "Saw", "Poleax", "Firework", "Gunpowder", "Shovel");
-        breed.labelBefor = Label("Before", breed.panelUpgrade); breed.labelAfter = Label("After", breed.panelUpgrade);
         breed.buttBangade = Part("Bandage", breed.panelUpgrade, breed.Bangdage);
         breed.buttonBigWooden = Part("BigWooden", breed.panelUpgrade, breed.BuySmallWooden);
         breed.buttonScrew = Part("Screw", breed.panelUpgrade, breed.Screw);
         breed.buttonCheck = Widget("BtnCheck", breed.panelUpgrade, breed.CheckUpgrade);
-        Widget("BtnUpgrade", barnBoard, breed.ButtonUpgrade);
-        Widget("BtnExit", barnBoard, breed.Exit);
 
 
         // groups
@@ -452,6 +442,20 @@ public static class Scenes
         save.trangtri = load.trangtri = saveGame.trangtri = loadGame.objecttrangtri = trangTri;
         save.objecthavoc = load.objecthavoc = saveGame.objecHavoc = loadGame.objectHavoc = havoc;
         save.car = load.car = car.gameObject;
+    }
+
+    /// <summary>A storage board: title, total, a food page and a hidden upgrade page with before/after labels, and its buttons.</summary>
+    static void Board(GameObject board, Action upgrade, Action exit, out UILabel title, out UILabel total, out GameObject food,
+        out GameObject upgradePage, out UILabel before, out UILabel after)
+    {
+        title = Label("Title", board);
+        total = Label("Total", board);
+        food = Obj("PanelFood", board);
+        upgradePage = Obj("PanelUpgrade", board, active: false);
+        before = Label("Before", upgradePage);
+        after = Label("After", upgradePage);
+        Widget("BtnUpgrade", board, upgrade);
+        Widget("BtnExit", board, exit);
     }
 
     /// <summary>An upgrade part button: a widget with a name label and a count label.</summary>
