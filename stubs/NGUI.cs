@@ -27,7 +27,7 @@ public class UICamera : MonoBehaviour
 
     internal static Camera Find()
     {
-        return Engine.AllObjects().Where(g => g.activeInHierarchy && g.GetComponent<UICamera>() != null)
+        return Engine.Alive().Where(g => g.activeInHierarchy && g.GetComponent<UICamera>() != null)
             .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
     }
 }

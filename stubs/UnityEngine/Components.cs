@@ -88,7 +88,7 @@ namespace UnityEngine
         {
             get
             {
-                return Engine.AllObjects().Where(g => g.activeInHierarchy && g.tag == "MainCamera")
+                return Engine.Alive().Where(g => g.activeInHierarchy && g.tag == "MainCamera")
                     .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
             }
         }

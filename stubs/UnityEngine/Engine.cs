@@ -28,7 +28,6 @@ namespace UnityEngine
         class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
 
         public static float time { get; private set; }
-        public static int frameCount { get; private set; }
         public static int loadedLevel { get; private set; } = -1;
         public static bool quitRequested { get; internal set; }
         /// <summary>Exceptions thrown by the game's scripts, which the engine logs and goes on.</summary>
@@ -46,7 +45,7 @@ namespace UnityEngine
         {
             Clear();
             errors.Clear();
-            time = 0; frameCount = 0; pendingLevel = -1; loadedLevel = -1; quitRequested = false;
+            time = 0; pendingLevel = -1; loadedLevel = -1; quitRequested = false;
             Input.Reset(); Pointer.Reset();
         }
 
@@ -66,7 +65,9 @@ namespace UnityEngine
         }
         internal static void RequestLevel(int index) { pendingLevel = index; }
 
-        public static IEnumerable<GameObject> AllObjects() { return objects.Where(g => !g.destroyed).ToList(); }
+        public static IEnumerable<GameObject> AllObjects() { return Alive().ToList(); }
+        /// <summary>The live objects without a copy, for lookups that change nothing.</summary>
+        internal static IEnumerable<GameObject> Alive() { return objects.Where(g => !g.destroyed); }
         public static IEnumerable<GameObject> Roots() { return AllObjects().Where(g => g.transform.parent == null); }
 
         internal static int NextOrder() { return nextOrder++; }
@@ -215,7 +216,6 @@ namespace UnityEngine
         public static void Step()
         {
             Pointer.BeginFrame();
-            Input.BeginFrame();
             for (bool again = true; again;)
             {
                 again = false;
@@ -247,7 +247,6 @@ namespace UnityEngine
             Pointer.EndFrame();
             Input.EndFrame();
             time += FrameTime;
-            frameCount++;
             if (pendingLevel >= 0) { int level = pendingLevel; pendingLevel = -1; LoadScene(level); }
         }
 

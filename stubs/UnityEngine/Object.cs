@@ -97,7 +97,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            return Engine.Alive().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null); }

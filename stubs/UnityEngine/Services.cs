@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         static readonly Dictionary<KeyCode, float> keysUntil = new Dictionary<KeyCode, float>();
         internal static void Reset() { keysUntil.Clear(); }
-        internal static void BeginFrame() { }
         internal static void EndFrame() { foreach (var k in keysUntil.Where(k => k.Value <= Engine.time + Engine.FrameTime * 1.5f).ToList()) keysUntil.Remove(k.Key); }
 
         /// <summary>Holds a key down for that much game time (at least one frame).</summary>
