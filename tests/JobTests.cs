@@ -195,22 +195,26 @@ public class JobTests : GameTest
         Assert.Equal("Unlock Level 10", Label("UI/Notice"));
     }
 
+    /// <summary>Feeds the chicken, as if a day ago, so its next frame finishes it.</summary>
+    void FeedChickenLongAgo()
+    {
+        Breed.taga = 1;
+        Do("click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
+        Get<Animals>("Chuong/ChickenCoop/Chicken").timeStart = DateTime.Now.AddDays(-1);
+    }
+
     [Fact]
     public void J11_CollectProduce()
     {
         NewFarm();
-        Breed.taga = 1;
-        Do("click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
-        Get<Animals>("Chuong/ChickenCoop/Chicken").timeStart = DateTime.Now.AddDays(-1);
+        FeedChickenLongAgo();
         Do("wait 0.1", "click Chuong/ChickenCoop");
         Assert.True(Shown(Plan + "/ThucAn/ThuHoach"));
         Do("drag " + Plan + "/ThucAn/ThuHoach Chuong/ChickenCoop/Chicken");
         Assert.Equal((1, "Hunger"), (Breed.trungga, Get<Animals>("Chuong/ChickenCoop/Chicken").stateEnum));
         Assert.False(Get<Barns>("Chuong/ChickenCoop").isState);
         Assert.Contains(Engine.AllObjects(), g => g.GetComponent<Havert>() != null && g.name == "Chicken");
-        Breed.taga = 1;
-        Do("click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
-        Get<Animals>("Chuong/ChickenCoop/Chicken").timeStart = DateTime.Now.AddDays(-1);
+        FeedChickenLongAgo();
         Breed.totalStorage = 1;
         Do("wait 0.1", "click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/ThuHoach Chuong/ChickenCoop/Chicken");
         Assert.Equal("Finish", Get<Animals>("Chuong/ChickenCoop/Chicken").stateEnum);
