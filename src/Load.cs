@@ -27,6 +27,8 @@ public class Load : MonoBehaviour {
         // A saved game is taken to exist only when Level is at least 1 and Gold is present.
         if (PlayerPrefs.GetInt("Level") >= 1 &&PlayerPrefs.HasKey("Gold"))
         {
+            // Stock values load before the objects that use them and before the daily reward adds to them.
+            LoadDataGame();
             DateTime dateTimeStart = DateTime.Parse(PlayerPrefs.GetString("TimeBegin"));
             DateTime now = DateTime.Now;
             // Turning the date into binary and back yields the same DateTime, so dateTimeStart1
@@ -43,9 +45,9 @@ public class Load : MonoBehaviour {
                 PlayerPrefs.SetString("TimeBegin",""+DateTime.Now);
                 PlayerPrefs.Save();
                 RewardManager.Instance.ShowReward("1000: gold", "10: Ruby", "", "", "");
+                game.gold += 1000;
+                game.ruby += 10;
             }
-            // Stock values load before the objects that use them.
-            LoadDataGame();
             LoadPath();
             LoadBarn();
             LoadMachines();

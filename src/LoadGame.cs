@@ -89,8 +89,7 @@ public class LoadGame : MonoBehaviour {
 		LoadDataGame ();
 	}
 	/// <summary>
-	/// Each loader below touches its own parent object, so the order between them is free; each one
-	/// is meant to run once per scene.
+	/// Each loader below touches its own parent object, so the order between them is free.
 	/// </summary>
 	public void LoadScene ()
 	{
@@ -168,6 +167,8 @@ public class LoadGame : MonoBehaviour {
 			breed.tade = int.Parse (data.SelectSingleNode ("tade").InnerText);
 			breed.tatho = int.Parse (data.SelectSingleNode ("tatho").InnerText);
 			breed.tacuu = int.Parse (data.SelectSingleNode ("tacuu").InnerText);
+			breed.taca = int.Parse (data.SelectSingleNode ("taca").InnerText);
+			breed.ca = int.Parse (data.SelectSingleNode ("ca").InnerText);
 			breed.molasses = int.Parse (data.SelectSingleNode ("molasses").InnerText);
 			breed.whitesugar = int.Parse (data.SelectSingleNode ("whitesugar").InnerText);
 			breed.brownsugar = int.Parse (data.SelectSingleNode ("brownsugar").InnerText);
@@ -274,9 +275,10 @@ public class LoadGame : MonoBehaviour {
 		xmlDoc.LoadXml(textAsset.text);
 
 		XmlNodeList nodeCar = xmlDoc.GetElementsByTagName("State");
+		// countO is reset at each layout, so the first increment lands on index 0.
+		countO = -1;
 		foreach (XmlNode node in nodeCar)
 		{
-			// countO starts at -1 and is not reset here, so the first increment lands on index 0.
 			countO += 1;
 			bool states = bool.Parse(node.InnerText);
 			objectHavoc.transform.GetChild (countO).gameObject.SetActive (states);

@@ -91,25 +91,23 @@ public class Machines : MonoBehaviour
 		plan=Singleton<Plan>.Instance;
 		wait=Singleton<Wait>.Instance;
 		animator = GetComponent<Animator> ();
+		// Re-creates the visuals of goods finished before the save, once. count + 1 is the number
+		// of items.
+		for (int i = 0; i < count+1; i++) {
+			AddFoodStorage (completedFood [i]);
+		}
 		Innit ();
 	}
 
 	/// <summary>
-	/// Rebuilds state after loading. It re-creates the visuals for finished goods, then completes
-	/// every queued job whose time ran out while the game was closed.
+	/// Rebuilds state after loading: completes every queued job whose time ran out while the game
+	/// was closed, each drawing its own finished good.
 	/// </summary>
 	private void Innit(){
 		if(isState == true){
 			animator.SetBool ("Run", true);
 			totalTime = timeFood [0] * 60;
 			CaculatedTime ();
-			// Re-creates the visuals of goods finished before the save. count + 1 is the number of
-			// items.
-			if (count >= 0) {
-				for (int i = 0; i < count+1; i++) {
-					AddFoodStorage (completedFood [i]);
-				}
-			}
 			// timeFood holds minutes and the elapsed time is in seconds, hence the * 60.
 			if (timeFood [0] != 0 && CaculatedTime () > (timeFood [0] * 60)) {
 				ChangedInit ();
@@ -121,13 +119,6 @@ public class Machines : MonoBehaviour
 				}
 				if (timeFood [0] != 0 && CaculatedTime () < (timeFood [0] * 60)) {
 					Delay ();
-				}
-			}
-		} else {
-			if (count >= 0) {
-				Debug.Log (count);
-				for (int i = 0; i < count+1; i++) {
-					AddFoodStorage (completedFood [i]);
 				}
 			}
 		}

@@ -924,6 +924,7 @@ public class MenuManager : Singleton<MenuManager>
 				
 			}
 		}
+		ShowButtonCheck();
 	}
 
 	/// <summary>

@@ -179,8 +179,22 @@ public class MoveRemainShopOut : MonoBehaviour {
 		// throws.
 		GameObject parentObject = GameObject.Find ("" + parent + "");
 		transform.parent = parentObject.transform;
-		// Charged before the slot search, so a purchase with no inactive slot stays as the dragged
-		// copy under the group.
+		// Reuses the first inactive child with the same name, moving it to the drop point and
+		// removing the dragged copy; with no such child the copy is removed and nothing charged.
+		Destroy (gameObject);
+		GameObject free = null;
+		foreach (Transform child in parentObject.transform) {
+			if (child.gameObject.activeSelf == false) {
+				if(child.name == gameObject.name && free == null){
+					free = child.gameObject;
+				}
+			}
+		}
+		if (free == null) {
+			return;
+		}
+		free.SetActive (true);
+		free.transform.localPosition = gameObject.transform.localPosition;
 		game.gold -= price;
 		// Shop counter indexes do not follow case order: Loom uses slot 6, DailyMaker 2, SugarMill
 		// 3. Trees and decorations have no counter.
@@ -228,21 +242,6 @@ public class MoveRemainShopOut : MonoBehaviour {
 			     buy.arrayNumberShopMayMoc [3]++;
 			break;
 		}
-
-		// Reuses the first inactive child with the same name, moving it to the drop point and
-		// removing the dragged copy.
-		foreach (Transform child in parentObject.transform) {
-			if (child.gameObject.activeSelf == false) {
-				if(child.name == gameObject.name){
-					child.gameObject.SetActive (true);
-					child.gameObject.transform.localPosition = gameObject.transform.localPosition;
-					Destroy (gameObject);
-					return;
-				}
-			}
-		}
-
-
 	}
 
 }

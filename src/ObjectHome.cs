@@ -49,47 +49,35 @@ public class ObjectHome : MonoBehaviour {
 		switch (other.gameObject.name) {
 		case "Saw":
 			Debug.Log("1");
-			Check ("TreeBig", breed.cua, "Saw");
-			// Stock is clamped at zero, never negative; Check reads the count before this
-			// decrement.
-			if (breed.cua > 0) {
+			// Stock drops only when Check clears this tool's own obstacle.
+			if (Check ("TreeBig", breed.cua, "Saw")) {
 				breed.cua--;
 			}
 			Destroy (other.gameObject);
 			break;
 		case "Poleax":
 
-			Check ("TreeSmall", breed.riu, "Poleax");
-			if (breed.riu > 0) {
+			if (Check ("TreeSmall", breed.riu, "Poleax")) {
 				breed.riu--;
 			}
 			Destroy (other.gameObject);
 			break;
 		case "Shovel":
 				// A Shovel clears both stumps and ponds, each with its own effect prefab.
-				if (gameObject.name == "TreeStump") {
-			        	Check ("TreeStump", breed.xeng, "ShovelS");	
-				}
-				if (gameObject.name == "Pond") {
-					Check ("Pond", breed.xeng, "ShovelP");	
-			    }
-				if (breed.xeng > 0) {
+				if (Check ("TreeStump", breed.xeng, "ShovelS") || Check ("Pond", breed.xeng, "ShovelP")) {
 					breed.xeng--;
 				}
 				Destroy (other.gameObject);
 			break;
 		case "Gunpowder":
-			Check ("StoneBig", breed.phaoto, "Gunpowder");
-			if (breed.phaoto > 0) {
+			if (Check ("StoneBig", breed.phaoto, "Gunpowder")) {
 				breed.phaoto--;
 			}
 			Destroy (other.gameObject);
 			break;
 		case "Firework":
-			// Firework uses the Gunpowder effect prefab; with no fireworks left, SelectFood is
-			// called with Gunpowder.
-			Check ("StoneSmall", breed.phaonho, "Gunpowder");
-			if (breed.phaonho > 0) {
+			// Firework uses the Gunpowder effect prefab; with no fireworks left, a Firework is offered.
+			if (Check ("StoneSmall", breed.phaonho, "Gunpowder")) {
 				breed.phaonho--;
 			}
 			Destroy (other.gameObject);
@@ -97,19 +85,23 @@ public class ObjectHome : MonoBehaviour {
 		}
 	}
 	// GUI havoc
-	void Check(string name,int number,string nameHavoc){
-		// Acts only when the tool matches this obstacle; with stock it spawns the effect and hides
-		// the obstacle, otherwise it opens buying the missing tool.
+	bool Check(string name,int number,string nameHavoc){
+		// Acts only when the tool matches this obstacle; with stock it spawns the effect, hides
+		// the obstacle and returns true, otherwise it opens buying the missing tool.
 		if (gameObject.name == name) {
 			if (number > 0) {
 				GameObject trunkSmall =(GameObject)Instantiate (Resources.Load ("Prefabs/Havoc/"+nameHavoc));
 				trunkSmall.transform.localPosition =gameObject.transform.position;
 				gameObject.SetActive(false);
+				return true;
 			} else  if(name == "TreeStump" || name == "Pond"){
 				Singleton<BuyItemManager>.Instance.SelectFood ("Shovel", 1, "Null", 0);
+			} else if(name == "StoneSmall"){
+				Singleton<BuyItemManager>.Instance.SelectFood ("Firework", 1, "Null", 0);
 			}else
 				Singleton<BuyItemManager>.Instance.SelectFood (nameHavoc, 1, "Null", 0);
 		}
+		return false;
 	}
 
 

@@ -416,6 +416,16 @@ public class SaveGame : Singleton<SaveGame>
         root.AppendChild(eTacuu);
         eTacuu.InnerText = string.Empty + breed.tacuu;
 
+        XmlElement eTaca = xmldoc.CreateElement("taca");
+
+        root.AppendChild(eTaca);
+        eTaca.InnerText = string.Empty + breed.taca;
+
+        XmlElement eCa = xmldoc.CreateElement("ca");
+
+        root.AppendChild(eCa);
+        eCa.InnerText = string.Empty + breed.ca;
+
         XmlElement eMolasses = xmldoc.CreateElement("molasses");
 
         root.AppendChild(eMolasses);
