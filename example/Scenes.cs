@@ -113,7 +113,7 @@ public static class Scenes
         var slots = new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body };
         string[] names = { "Sword", "Shield", "Armor", "Axe", "Buckler", "Robe" };
         for (int i = 0; i < names.Length; i++)
-            db.items.Add(new InvBaseItem { id16 = i + 1, name = names[i], slot = slots[i % 3], minItemLevel = 1, maxItemLevel = 10 });
+            db.items.Add(new InvBaseItem { id = i + 1, name = names[i], slot = slots[i % 3], minItemLevel = 1, maxItemLevel = 10 });
         var character = Obj("Character", null);
         character.AddComponent<EquipItems>().itemIDs = new[] { 1, 2, 3 };
         var equipment = character.AddComponent<InvEquipment>();
@@ -136,6 +136,9 @@ public static class Scenes
     // ---- scene 1: the farm ----
     static void Farm()
     {
+        // the SoundManager starts before the camera's ControlSoundMusic reads its flags
+        var managers = Obj("Managers", null);
+        managers.AddComponent<SoundManager>();
         var cameraObject = Camera("Main Camera", 5);
         cameraObject.tag = "MainCamera";
         cameraObject.AddComponent<CameraManager>();
@@ -274,15 +277,13 @@ public static class Scenes
         var stall = Obj("MenuStall", ui, active: false);
         var exitPanel = Obj("PanelExit", ui, active: false);
 
-        // the truck starts before Load restores it
-        var car = Thing("Car", null, -0.51f, 0, 1, 0.6f, order: 3).AddComponent<Car>();
+        // the truck starts away, at the first point of its way home, before Load restores it
+        var car = Thing("Car", null, 38.57f, 16.29f, 1, 0.6f, order: 3).AddComponent<Car>();
         car.sprite = Art("car", 3);
         car.game = Obj("CarGame", null);
 
         // managers; LoadGame and SaveGame before Load, so a saved farm wins
-        var managers = Obj("Managers", null);
         var game = managers.AddComponent<GameManager>();
-        managers.AddComponent<SoundManager>();
         managers.AddComponent<FlashItem>();
         var buy = managers.AddComponent<BuyItemManager>();
         var reward = managers.AddComponent<RewardManager>();
@@ -383,14 +384,14 @@ public static class Scenes
         var chuong = Obj("Chuong", null);
         for (int p = 0; p < Pens.Length; p++)
         {
-            bool shown = p == 0 || p == 1 || p == 6;
-            var pen = Thing(Pens[p], chuong, 3 + 2.5f * p, -4.5f, 2, 1.5f, shown);
+            // the FishPond is a fixture; the other pens and every animal wait hidden for the shop
+            var pen = Thing(Pens[p], chuong, 3 + 2.5f * p, -4.5f, 2, 1.5f, p == 6);
             pen.tag = "Chuong";
             pen.AddComponent<Barns>().dialog = notice;
             pen.AddComponent<Move>();
             for (int a = 0; a < 5; a++)
             {
-                var animal = Thing(Animals[p], pen, -0.6f + 0.3f * a, 0, 0.25f, 0.4f, shown && a == 0, 5);
+                var animal = Thing(Animals[p], pen, -0.6f + 0.3f * a, 0, 0.25f, 0.4f, false, 5);
                 animal.tag = "Animal";
                 animal.AddComponent<Animator>();
                 animal.AddComponent<Animals>().dialog = notice;
@@ -400,7 +401,7 @@ public static class Scenes
         var mayMoc = Obj("MayMoc", null);
         for (int m = 0; m < MachineNames.Length; m++)
         {
-            var machine = Thing(MachineNames[m], mayMoc, 2 + 2.5f * m, 1.5f, 2, 2, m == 0);
+            var machine = Thing(MachineNames[m], mayMoc, 2 + 2.5f * m, 1.5f, 2, 2, false);
             machine.tag = "MayMocs";
             machine.AddComponent<Animator>();
             var mac = machine.AddComponent<Machines>();

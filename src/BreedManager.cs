@@ -96,6 +96,9 @@ public class BreedManager : Singleton<BreedManager>
 	public void ShowBreedBoard ()
 	{
 		panelFoodItemStorage.SetActive (true);
+		// The board always opens on the food page, as the silo board does.
+		panelFood.SetActive (true);
+		panelUpgrade.SetActive (false);
 		labelNameStorage.text = " Food Storage ";
 		// Opening the board also calls Plan.UnLock.
 		Singleton<Plan>.Instance.UnLock ();

@@ -21,7 +21,7 @@ public class UISprite : MonoBehaviour
 /// <summary>Marks the camera that draws the UI; the engine sets the current camera and touch before each UI event.</summary>
 public class UICamera : MonoBehaviour
 {
-    public class MouseOrTouch { public Vector2 pos, delta; }
+    public class MouseOrTouch { public Vector2 pos; }
     public static Camera currentCamera;
     public static MouseOrTouch currentTouch = new MouseOrTouch();
 
@@ -40,12 +40,12 @@ public static class NGUITools
 
 public class InvBaseItem
 {
-    public enum Slot { None, Weapon, Shield, Body, Head }
-    public int id16;
+    public enum Slot { None, Weapon, Shield, Body }
+    public int id;
     public string name;
     public Slot slot;
     public int minItemLevel = 1;
-    public int maxItemLevel = 50;
+    public int maxItemLevel;
 }
 
 public class InvGameItem
@@ -53,9 +53,8 @@ public class InvGameItem
     public enum Quality { Poor, Worn, Plain, Common, Sound, Good, Fine, Superior, Rare, Epic, Heroic, Mythic }
     public Quality quality = Quality.Common;
     public int itemLevel = 1;
-    public readonly int baseItemID;
     public readonly InvBaseItem baseItem;
-    public InvGameItem(int id, InvBaseItem bi) { baseItemID = id; baseItem = bi; }
+    public InvGameItem(int id, InvBaseItem bi) { baseItem = bi; }
     public string name { get { return baseItem == null ? null : quality + " " + baseItem.name + " (level " + itemLevel + ")"; } }
 }
 
@@ -70,7 +69,7 @@ public class InvDatabase : MonoBehaviour
 
     public static InvBaseItem FindByID(int id)
     {
-        return list.SelectMany(d => d.items).FirstOrDefault(i => i.id16 == id);
+        return list.SelectMany(d => d.items).FirstOrDefault(i => i.id == id);
     }
 }
 

@@ -51,5 +51,31 @@ public abstract class GameTest : IDisposable
         Do("click Menu/Play", "wait 2", "click UI/PanelReward/BtnExit");
     }
 
+    /// <summary>From a new farm, five wheat harvests, each finished from the Plan panel, reach level 2;
+    /// the truck then drives home and its 85 gold is collected.</summary>
+    protected static void LevelTwo()
+    {
+        NewFarm();
+        foreach (var patch in new[] { "Dat/Patch", "Dat/Patch[1]", "Dat/Patch[2]", "Dat/Patch[3]", "Dat/Patch[4]" })
+            Do("click " + patch, "drag " + Plan + "/Dat/Wheat " + patch, "click " + patch, "click " + Plan + "/Progress/BtnFinish", "wait 0.1",
+                "click " + patch, "drag " + Plan + "/Cut/Cut " + patch);
+        Do("click UI/PanelReward/BtnExit", "wait 13", "click Car");
+    }
+
+    /// <summary>At level 2, buys and places the chicken coop, a chicken in it and, after a gold pack, the feed mill.</summary>
+    protected static void CoopChickenMill()
+    {
+        Place("Chuong", "ChickenCoop", "672 32");
+        Place("Animal", "Chicken", "Chuong/ChickenCoop");
+        Do("click UI/HUD/BtnShop", "click UI/PanelShop/TabMayMoc", "click UI/PanelShop/PageMayMoc/FeedMill", "click UI/PanelBuy/PageGold/Buy1000");
+        Place("MayMoc", "FeedMill", "608 416");
+    }
+
+    /// <summary>Drags a shop item of the tab to a screen point or an object and releases it there.</summary>
+    protected static void Place(string tab, string item, string to)
+    {
+        Do("click UI/HUD/BtnShop", "click UI/PanelShop/Tab" + tab, "press UI/PanelShop/Page" + tab + "/" + item, "move " + to, "wait 0.1", "release", "wait 0.1");
+    }
+
     protected const string Plan = "UI/PlanRoot/Plan";
 }

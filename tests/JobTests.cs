@@ -33,6 +33,9 @@ public class JobTests : GameTest
         Assert.Equal(new[] { "Gold: 1000", "Ruby: 30", "Patch: 6", "Wheat: 6" }, new[] { 1, 2, 3, 4 }.Select(i => Label("UI/PanelReward/Item" + i)));
         Assert.Equal(new[] { "1", "1000", "30", "0/10" }, new[] { "Level", "Gold", "Ruby", "Score" }.Select(n => Label("UI/HUD/" + n)));
         Assert.Equal(("6", "/6"), (Label("UI/PanelShop/PageChuong/Patch/LabelNumber"), Label("UI/PanelShop/PageChuong/Patch/LabelNumber/Max")));
+        Assert.Equal(new[] { "FishPond" }, Get("Chuong").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
+        Assert.DoesNotContain(Engine.AllObjects(), g => g.activeInHierarchy && (g.GetComponent<Animals>() != null || g.GetComponent<Machines>() != null));
+        Assert.Equal(new Vector3(38.57f, 16.29f, 0), Get("Car").transform.position);
         Assert.NotNull(GameObject.Find("Clound1"));
         Do("wait 3.5");
         Assert.Null(GameObject.Find("Clound1"));
@@ -83,11 +86,11 @@ public class JobTests : GameTest
     public void J05_FinishNow()
     {
         NewFarm();
-        Do("click Dat/Patch", "drag " + Plan + "/Dat/Wheat Dat/Patch", "click Dat/Patch", "call Plan.Finish", "wait 0.1");
+        Do("click Dat/Patch", "drag " + Plan + "/Dat/Wheat Dat/Patch", "click Dat/Patch", "click " + Plan + "/Progress/BtnFinish", "wait 0.1");
         Assert.Equal(29, Game.ruby);
         Assert.True(Get<Dat>("Dat/Patch").statePlant);
         Game.ruby = 0;
-        Do("click Dat/Patch[4]", "drag " + Plan + "/Dat/Wheat Dat/Patch[4]", "click Dat/Patch[4]", "call Plan.Finish");
+        Do("click Dat/Patch[4]", "drag " + Plan + "/Dat/Wheat Dat/Patch[4]", "click Dat/Patch[4]", "click " + Plan + "/Progress/BtnFinish");
         Assert.True(Shown("UI/PanelBuy/PageRuby"));
         Assert.False(Get<Dat>("Dat/Patch[4]").statePlant);
     }
@@ -171,26 +174,29 @@ public class JobTests : GameTest
         Do("click UI/BarnBoard/PanelUpgrade/BtnCheck");
         Assert.Equal((75, 0, 0, 0), (Breed.totalStorage, Breed.bangkeo, Breed.vandai, Breed.dinhoc));
         Assert.False(Shown("UI/BarnBoard"));
+        Do("click Nhathucpham");
+        Assert.Equal((true, false), (Shown("UI/BarnBoard/PanelFood"), Shown("UI/BarnBoard/PanelUpgrade")));
     }
 
     [Fact]
     public void J10_FeedAnimals()
     {
-        NewFarm();
-        Breed.taga = 2;
+        LevelTwo();
+        CoopChickenMill();
         Do("click Chuong/ChickenCoop");
         Assert.True(Shown(Plan + "/ThucAn/TAga"));
-        Assert.Equal("2", Text(Plan + "/ThucAn/TAga/Count"));
+        Assert.Equal("5", Text(Plan + "/ThucAn/TAga/Count"));
+        Breed.taga = 0;
         Do("drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
         var chicken = Get<Animals>("Chuong/ChickenCoop/Chicken");
+        Assert.Equal("Hunger", chicken.stateEnum);
+        Assert.Equal("Chicken Feed", Get<UISprite>("UI/PanelBuy/PageFood/Food1").spriteName);
+        Breed.taga = 2;
+        Do("click UI/PanelBuy/BtnExit", "click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
         Assert.Equal((1, "Worry", "Eat"), (Breed.taga, chicken.stateEnum, Get<Animator>("Chuong/ChickenCoop/Chicken").state));
         Assert.Equal(1200, chicken.totalTime);
         Do("click Chuong/ChickenCoop/Chicken");
         Assert.Equal("ChickenHunger", AudioController.music);
-        Breed.tabo = 0;
-        Do("click Chuong/CowPen", "drag " + Plan + "/ThucAn/TAbo Chuong/CowPen/Cow");
-        Assert.Equal("Hunger", Get<Animals>("Chuong/CowPen/Cow").stateEnum);
-        Assert.Equal("Cow Feed", Get<UISprite>("UI/PanelBuy/PageFood/Food1").spriteName);
         Do("click Chuong/FishPond", "wait 0.1");
         Assert.Equal("Unlock Level 10", Label("UI/Notice"));
     }
@@ -206,7 +212,8 @@ public class JobTests : GameTest
     [Fact]
     public void J11_CollectProduce()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         FeedChickenLongAgo();
         Do("wait 0.1", "click Chuong/ChickenCoop");
         Assert.True(Shown(Plan + "/ThucAn/ThuHoach"));
@@ -225,7 +232,8 @@ public class JobTests : GameTest
     [Fact]
     public void J12_Machines()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         Crop.numberNgo = 2;
         Do("click MayMoc/FeedMill");
         Assert.True(Shown(Plan + "/MayMoc/FeedMill/Chicken Feed"));
@@ -235,11 +243,11 @@ public class JobTests : GameTest
         Assert.Equal("wait2", Get<UnityEngine.UI.Image>(Plan + "/Wait/Wait1/Icon").sprite.name);
         Do("click MayMoc/FeedMill");
         Assert.Equal("Chicken Feed", Text(Plan + "/Progress/Name"));
-        Do("call Plan.Finish", "wait 0.1");
+        Do("click " + Plan + "/Progress/BtnFinish", "wait 0.1");
         Assert.Equal((0, "Chicken Feed"), (mill.count, mill.completedFood[0]));
         Assert.Equal("good0", Get<SpriteRenderer>("MayMoc/FeedMill/Chicken Feed").sprite.name);
         Do("click MayMoc/FeedMill", "wait 0.1");
-        Assert.Equal((3, -1), (Breed.taga, mill.count));
+        Assert.Equal((8, -1), (Breed.taga, mill.count));
         Assert.Equal(1, Get("MayMoc/FeedMill").transform.childCount);
         Crop.numberNgo = 1;
         Do("drag \"" + Plan + "/MayMoc/FeedMill/Chicken Feed\" MayMoc/FeedMill");
@@ -249,7 +257,8 @@ public class JobTests : GameTest
     [Fact]
     public void J13_QueueSlots()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         Do("click MayMoc/FeedMill", "click " + Plan + "/Wait/Wait1");
         Assert.False(Shown("UI/BoardBuy"));
         Do("click MayMoc/FeedMill", "click " + Plan + "/Wait/Wait2");
@@ -301,6 +310,12 @@ public class JobTests : GameTest
         Do("drag " + Plan + "/ObjectHome/Saw ObjectHavoc/TreeBig");
         Assert.True(Shown("ObjectHavoc/TreeBig"));
         Assert.Equal("Saw", Get<UISprite>("UI/PanelBuy/PageFood/Food1").spriteName);
+        Do("click UI/PanelBuy/BtnExit", "click ObjectHavoc/StoneSmall", "drag " + Plan + "/ObjectHome/Firework ObjectHavoc/StoneSmall");
+        Assert.Equal("Firework", Get<UISprite>("UI/PanelBuy/PageFood/Food1").spriteName);
+        Breed.phaonho = 1;
+        Do("click UI/PanelBuy/BtnExit", "click ObjectHavoc/StoneSmall", "drag " + Plan + "/ObjectHome/Firework ObjectHavoc/TreeSmall");
+        Assert.Equal(1, Breed.phaonho);
+        Assert.True(Shown("ObjectHavoc/TreeSmall"));
         Breed.cua = 1;
         Do("click ObjectHavoc/TreeBig", "drag " + Plan + "/ObjectHome/Saw ObjectHavoc/TreeBig");
         Assert.False(Get("ObjectHavoc/TreeBig").activeSelf);
@@ -348,8 +363,11 @@ public class JobTests : GameTest
         Assert.Equal("TrangTri", garden.transform.parent.name);
         Assert.Equal((Vector2)Camera.main.ScreenToWorldPoint(new Vector3(200, 500, 0)), (Vector2)garden.transform.position);
         Assert.Equal(800, Game.gold);
-        Do("click UI/HUD/BtnShop", "click UI/PanelShop/TabTrangTri", "press UI/PanelShop/PageTrangTri/Fount", "move Dat/Patch", "wait 0.1", "release", "wait 0.1");
+        Place("TrangTri", "Fount", "Dat/Patch");
         Assert.False(Get("TrangTri/Fount").activeSelf);
+        Assert.DoesNotContain(Engine.AllObjects(), g => g.GetComponent<MoveRemainShopOut>() != null);
+        Assert.Equal(800, Game.gold);
+        Place("TrangTri", "Garden", "200 100");
         Assert.DoesNotContain(Engine.AllObjects(), g => g.GetComponent<MoveRemainShopOut>() != null);
         Assert.Equal(800, Game.gold);
     }
@@ -357,15 +375,14 @@ public class JobTests : GameTest
     [Fact]
     public void J18_PlaceBoughtAnimals()
     {
-        NewFarm();
-        Buy.arrayMaxShopAnimal[0] = 5;
-        Game.level = 2;
-        Do("click UI/HUD/BtnShop", "click UI/PanelShop/TabAnimal", "wait 0.1", "press UI/PanelShop/PageAnimal/Chicken", "move Chuong/ChickenCoop/Fence", "release", "wait 0.1");
-        Assert.True(Get("Chuong/ChickenCoop/Chicken[1]").activeSelf);
-        Assert.Equal((860, 1), (Game.gold, Buy.arrayNumberShopAnimal[0]));
+        LevelTwo();
+        Place("Chuong", "ChickenCoop", "672 32");
+        Place("Animal", "Chicken", "Chuong/ChickenCoop/Fence");
+        Assert.True(Get("Chuong/ChickenCoop/Chicken").activeSelf);
+        Assert.Equal((940, 1), (Game.gold, Buy.arrayNumberShopAnimal[0]));
         Assert.Equal(6, Get("Chuong/ChickenCoop").transform.childCount);
-        Do("click UI/HUD/BtnShop", "click UI/PanelShop/TabAnimal", "press UI/PanelShop/PageAnimal/Chicken", "move 400 500", "release", "wait 0.1");
-        Assert.Equal((860, 1), (Game.gold, Buy.arrayNumberShopAnimal[0]));
+        Place("Animal", "Chicken", "400 500");
+        Assert.Equal((940, 1), (Game.gold, Buy.arrayNumberShopAnimal[0]));
         Assert.DoesNotContain(Engine.AllObjects(), g => g.GetComponent<MoveAnimalShopOut>() != null);
     }
 
@@ -392,7 +409,8 @@ public class JobTests : GameTest
     [Fact]
     public void J20_SellByTruck()
     {
-        NewFarm();
+        LevelTwo();
+        Crop.numberLuaMi = 6;
         Crop.numberNgo = 2;
         Do("click Car");
         Assert.True(Shown("UI/MenuStall"));
@@ -404,6 +422,7 @@ public class JobTests : GameTest
         Assert.Equal("No Items", Label("UI/MenuStall/State"));
         Do("click UI/MenuStall/BtnDelete");
         Assert.Equal((6, 2, "Empty"), (Crop.numberLuaMi, Crop.numberNgo, Get<UISprite>("UI/MenuStall/Item1").spriteName));
+        Assert.Contains("does not take clicks", Host.Run("click UI/MenuStall/BtnVend"));
         Do("click UI/MenuStall/Goods/Wheat/Vend", "click UI/MenuStall/BtnVend");
         Assert.False(Shown("UI/MenuStall"));
         var car = Get<Car>("Car");
@@ -414,7 +433,7 @@ public class JobTests : GameTest
         Do("wait 120", "wait 33");
         Assert.Equal(new Vector3(-0.51f, 0, 0), car.transform.position);
         Do("click Car");
-        Assert.Equal((1003, 3, 0), (Game.gold, Game.experience, car.goldVend));
+        Assert.Equal((1088, 3, 0), (Game.gold, Game.experience, car.goldVend));
         Assert.Equal(5, Engine.AllObjects().Count(g => g.name == "Star"));
     }
 
@@ -441,12 +460,12 @@ public class JobTests : GameTest
     [Fact]
     public void J22_LoadASavedFarm()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         Game.gold = 1234;
         Breed.taga = 3;
-        Buy.arrayNumberShopAnimal[0] = 2;
-        Do("click Dat/Patch[2]", "drag " + Plan + "/Dat/Wheat Dat/Patch[2]");
-        var planted = Get<FoodPlant>("Dat/Patch[2]/Wheat").timeStart;
+        Do("click Dat/Patch[5]", "drag " + Plan + "/Dat/Wheat Dat/Patch[5]");
+        var planted = Get<FoodPlant>("Dat/Patch[5]/Wheat").timeStart;
         Get<Machines>("MayMoc/FeedMill").numberOStart = 4;
         Get("FruitTree/CocoaTree").SetActive(true);
         Get("ObjectHavoc/Pond").SetActive(false);
@@ -455,18 +474,20 @@ public class JobTests : GameTest
         Do("key Escape", "click UI/PanelExit/BtYes", "wait 2");
         Host.Start(folder);
         Do("click Menu/Play", "wait 2");
-        Assert.Equal((1, 1234, 30, 3, 2), (Game.level, Game.gold, Game.ruby, Breed.taga, Buy.arrayNumberShopAnimal[0]));
-        Assert.True(Shown("Dat/Patch[2]/Wheat"));
-        Assert.Equal(planted.ToString(), Get<FoodPlant>("Dat/Patch[2]/Wheat").timeStart.ToString());
+        Assert.Equal((2, 1234, 25, 3, 1), (Game.level, Game.gold, Game.ruby, Breed.taga, Buy.arrayNumberShopAnimal[0]));
+        Assert.True(Shown("Dat/Patch[5]/Wheat"));
+        Assert.Equal(planted.ToString(), Get<FoodPlant>("Dat/Patch[5]/Wheat").timeStart.ToString());
         Assert.Equal(4, Get<Machines>("MayMoc/FeedMill").numberOStart);
         Assert.True(Shown("FruitTree/CocoaTree"));
         Assert.False(Shown("ObjectHavoc/Pond"));
         Assert.True(Shown("TrangTri/Garden"));
         Assert.True(Shown("Chuong/ChickenCoop/Chicken"));
+        Assert.Equal((40, new Vector3(-0.51f, 0, 0)), (Get<Car>("Car").goldVend, Get("Car").transform.position));
         Assert.False(Shown("UI/PanelReward"));
         PlayerPrefs.SetString("TimeBegin", "" + DateTime.Now.AddDays(-2));
         Do("load 1", "wait 0.1");
         Assert.Equal("1000: gold", Label("UI/PanelReward/Item1"));
+        Assert.Equal((2234, 35), (Game.gold, Game.ruby));
     }
 
     [Fact]
@@ -475,6 +496,8 @@ public class JobTests : GameTest
         NewFarm();
         Game.gold = 4321;
         Breed.dinhoc = 2;
+        Breed.taca = 3;
+        Breed.ca = 4;
         Crop.numberMia = 7;
         Do("call SaveGame.SaveScene");
         string xml = File.ReadAllText(Path.Combine(folder, "StreamingAssets", "DataGame.xml"));
@@ -482,17 +505,21 @@ public class JobTests : GameTest
         File.Delete(PlayerPrefs.FilePath);
         PlayerPrefs.FilePath = PlayerPrefs.FilePath;
         Do("load 1", "wait 2");
-        Assert.Equal((1, 4321, 2, 7), (Game.level, Game.gold, Breed.dinhoc, Crop.numberMia));
-        Get("ObjectHavoc/Pond").SetActive(false);
-        Get("TrangTri/Sunflower").SetActive(false);
-        Get("Dat/Patch").transform.localPosition = new Vector3(9, 9, 0);
-        Do("call LoadGame.LoadScene");
-        Assert.True(Shown("ObjectHavoc/Pond"));
-        Assert.True(Shown("TrangTri/Sunflower"));
-        Assert.Equal(new Vector3(-6, 1.5f, 0), Get("Dat/Patch").transform.localPosition);
-        Assert.True(Shown("MayMoc/FeedMill"));
-        Assert.True(Shown("Chuong/CowPen/Cow"));
-        Assert.False(Shown("FruitTree/CocoaTree"));
+        Assert.Equal((1, 4321, 2, 7, 3, 4), (Game.level, Game.gold, Breed.dinhoc, Crop.numberMia, Breed.taca, Breed.ca));
+        foreach (var layout in new[] { 1, 2 })
+        {
+            Get("ObjectHavoc/Pond").SetActive(false);
+            Get("TrangTri/Sunflower").SetActive(false);
+            Get("Chuong/FishPond").SetActive(false);
+            Get("Chuong/ChickenCoop").SetActive(true);
+            Get("Dat/Patch").transform.localPosition = new Vector3(9, 9, 0);
+            Do("call LoadGame.LoadScene");
+            Assert.True(Shown("ObjectHavoc/Pond"));
+            Assert.True(Shown("TrangTri/Sunflower"));
+            Assert.Equal(new Vector3(-6, 1.5f, 0), Get("Dat/Patch").transform.localPosition);
+            Assert.Equal((true, false), (Shown("Chuong/FishPond"), Shown("Chuong/ChickenCoop")));
+            Assert.False(Shown("FruitTree/CocoaTree"));
+        }
     }
 
     [Fact]
@@ -521,6 +548,8 @@ public class JobTests : GameTest
         Assert.False(Shown("UI/HUD/BtnShop"));
         Do("click UI/HUD/MoveOff");
         Assert.True(Shown("UI/HUD/BtnShop"));
+        Do("load 0", "click Menu/Play", "wait 0.1");
+        Assert.Equal((false, true, false), (SoundManager.isBackground, Shown("UI/HUD/BtnMusicOn"), Shown("UI/HUD/BtnMusicOff")));
     }
 
     [Fact]
@@ -621,15 +650,21 @@ public class JobTests : GameTest
         Assert.Matches("Armor", Label("SlotBody/Label"));
         var equipment = Get<InvEquipment>("Character");
         UnityEngine.Random.InitState(3);
-        var before = equipment.equippedItems.ToList();
-        for (int i = 0; i < 10; i++) Do("click EquipRandom");
-        Assert.NotEqual(before, equipment.equippedItems.ToList());
+        for (int i = 0; i < 10; i++)
+        {
+            var before = equipment.equippedItems;
+            Do("click EquipRandom");
+            var item = equipment.equippedItems.Except(before).Single();
+            Assert.Equal(item.name, Label("Slot" + item.baseItem.slot + "/Label"));
+        }
         Do("click SlotWeapon", "wait 0.1");
+        var held = UIItemSlot.heldItem;
         Assert.Equal("", Label("SlotWeapon/Label"));
+        var shield = Label("SlotShield/Label");
         Do("click SlotShield", "wait 0.1");
-        Assert.Equal("", Label("SlotWeapon/Label"));
+        Assert.Equal((shield, held), (Label("SlotShield/Label"), UIItemSlot.heldItem));
         Do("click SlotWeapon", "wait 0.1");
-        Assert.NotEqual("", Label("SlotWeapon/Label"));
+        Assert.Equal(held.name, Label("SlotWeapon/Label"));
         var camera = Get<Camera>("Viewport Camera");
         Assert.Equal(new Rect(352 / 960f, 0.3f, 256 / 960f, 0.4f).ToString(), camera.rect.ToString());
         Do("press TopLeft", "move 96 608");

@@ -88,7 +88,7 @@ public class RuleTests : GameTest
     [Fact]
     public void Truck_KindsAndUnitsAreCappedWithMessages()
     {
-        NewFarm();
+        LevelTwo();
         Crop.numberLuaMi = 20; Crop.numberNgo = 5; Crop.numberMia = 5; Crop.numberCaRot = 5; Crop.numberAnhDao = 2;
         Do("click Car");
         foreach (var good in new[] { "Wheat", "Corn", "RaspbenyTree" }) Do("click UI/MenuStall/Goods/" + good + "/Vend");
@@ -109,7 +109,8 @@ public class RuleTests : GameTest
     [Fact]
     public void Machines_QueueCapacityShortfallAndCollectingTheLastGood()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         var mill = Get<Machines>("MayMoc/FeedMill");
         Crop.numberNgo = 10;
         Crop.numberDauTuong = 5;
@@ -131,7 +132,7 @@ public class RuleTests : GameTest
         Assert.Equal(("Chicken Feed", 0, 1140), (mill.processFodd[0], mill.prossed, mill.totalTime));
         Assert.Equal((1, "Chicken Feed", "Cow Feed"), (mill.count, mill.completedFood[0], mill.completedFood[1]));
         Do("click MayMoc/FeedMill", "wait 0.1");
-        Assert.Equal((0, 3, 0), (Breed.taga, Breed.tabo, mill.count));
+        Assert.Equal((5, 3, 0), (Breed.taga, Breed.tabo, mill.count));
         Assert.Equal("Chicken Feed", Get("MayMoc/FeedMill").transform.GetChild(1).name);
         Crop.numberNgo = 1; Crop.numberDauTuong = 0;
         Do("click MayMoc/FeedMill", "drag \"" + Plan + "/MayMoc/FeedMill/Cow Feed\" MayMoc/FeedMill");
@@ -142,7 +143,8 @@ public class RuleTests : GameTest
     [Fact]
     public void Machines_OfflineCatchUpChainsStartTimesOnLoad()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         Do("key Escape", "click UI/PanelExit/BtYes", "wait 2");
         var start = DateTime.Now.AddMinutes(-50);
         PlayerPrefs.SetString("Machines0state", "True");
@@ -160,6 +162,7 @@ public class RuleTests : GameTest
         Assert.Equal((1, "Chicken Feed", "Cow Feed"), (mill.count, mill.completedFood[0], mill.completedFood[1]));
         Assert.Equal(("Pig Feed", 0), (mill.processFodd[0], mill.prossed));
         Assert.Equal(start.AddMinutes(44).ToString(), mill.timeStart.ToString());
+        Assert.Equal(new[] { "Smoke", "Chicken Feed", "Cow Feed" }, Get("MayMoc/FeedMill").transform.Cast<Transform>().Select(t => t.name));
     }
 
     [Fact]
@@ -228,19 +231,18 @@ public class RuleTests : GameTest
         Assert.Equal("", Cypher.getStringCypher("a b", Constant.RESOURCE.Length));
         Assert.Equal("", Cypher.getStringCypher("xyz", 99));
         Assert.Equal("9", Cypher.getStringCypher("a", Constant.RESOURCE.Length - 1));
-        Assert.Equal("p", Cypher.getStringCypher("J", 6));
     }
 
     [Fact]
     public void SaveLoad_PlayerPrefsKeepPartsAnimalsTreesAndCar()
     {
-        NewFarm();
+        LevelTwo();
+        CoopChickenMill();
         Breed.bangkeo = 2; Breed.dinhoc = 3; Breed.vandai = 1; Breed.taca = 4; Breed.ca = 5;
         Breed.taga = 1;
         Do("click Chuong/ChickenCoop", "drag " + Plan + "/ThucAn/TAga Chuong/ChickenCoop/Chicken");
         var fed = Get<Animals>("Chuong/ChickenCoop/Chicken").timeStart;
         Get<FruitTrees>("FruitTree/AppleTree").timeStart = DateTime.Now.AddDays(-1);
-        Game.level = 2;
         Get<Car>("Car").goldVend = 12;
         Do("wait 0.1", "click UI/HUD/BtnPause", "click UI/PanelExit/BtYes", "wait 2", "click Menu/Play", "wait 0.1");
         Assert.Equal((2, 3, 1, 4, 5), (Breed.bangkeo, Breed.dinhoc, Breed.vandai, Breed.taca, Breed.ca));

@@ -40,13 +40,13 @@ namespace UnityEngine
         public static void RegisterPrefab(string path, Func<GameObject> build) { prefabs[path] = new PrefabAsset(path, build); }
         internal static PrefabAsset Prefab(string path) { prefabs.TryGetValue(path, out var p); return p; }
 
-        /// <summary>Clears the world, the clock and the input, as a fresh start of the player.</summary>
+        /// <summary>Clears the world, the clock, the input and the held item, as a fresh start of the player.</summary>
         public static void Reset()
         {
             Clear();
             errors.Clear();
             time = 0; pendingLevel = -1; loadedLevel = -1; quitRequested = false;
-            Input.Reset(); Pointer.Reset();
+            Input.Reset(); Pointer.Reset(); global::UIItemSlot.heldItem = null;
         }
 
         /// <summary>Replaces the world with scene index, built by the host's registered code.</summary>
@@ -308,7 +308,6 @@ namespace UnityEngine
             public static void Move(Vector2 screen) { pendingPosition = screen; pendingMove = true; }
             public static void Release() { pendingUp = true; }
             public static void Pinch(float pixels) { pinchFrames = 2; pinchPixels = pixels; }
-            public static bool IsHeld { get { return held; } }
 
             internal static void BeginFrame()
             {
@@ -323,7 +322,6 @@ namespace UnityEngine
             static void SetTouch()
             {
                 UICamera.currentTouch.pos = position;
-                UICamera.currentTouch.delta = position - lastPosition;
                 var ui = UICamera.Find();
                 UICamera.currentCamera = ui != null ? ui : Camera.main;
             }

@@ -37,7 +37,7 @@ namespace UnityEngine
                 float spread = Engine.Pointer.pinchFrames == 1 ? Engine.Pointer.pinchPixels / 2 : 0;
                 float side = index == 0 ? -1 : 1;
                 var pos = new Vector2(p.x + side * (300 + spread), p.y);
-                return new Touch { fingerId = index, position = pos, deltaPosition = new Vector2(side * spread, 0), phase = spread != 0 ? TouchPhase.Moved : TouchPhase.Began };
+                return new Touch { position = pos, deltaPosition = new Vector2(side * spread, 0), phase = spread != 0 ? TouchPhase.Moved : TouchPhase.Began };
             }
             var delta = Engine.Pointer.position - Engine.Pointer.lastPosition;
             var phase = Engine.Pointer.down ? TouchPhase.Began : Engine.Pointer.up ? TouchPhase.Ended : delta.magnitude > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
