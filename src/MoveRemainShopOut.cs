@@ -185,8 +185,9 @@ public class MoveRemainShopOut : MonoBehaviour {
 		GameObject free = null;
 		foreach (Transform child in parentObject.transform) {
 			if (child.gameObject.activeSelf == false) {
-				if(child.name == gameObject.name && free == null){
+				if(child.name == gameObject.name){
 					free = child.gameObject;
+					break;
 				}
 			}
 		}
