@@ -1,9 +1,9 @@
 /*
  * Runs the purchase panel, whose first three children are the gold page (0), the food page (1) and
  * the ruby page (2). ShowPanel shows one of these pages and hides the other two. SelectFood fills
- * the food page with up to two item names and amounts and remembers them. BuyFood then spends one
- * ruby to credit those amounts to CropManager or BreedManager counters through AddFood, or
- * switches to the ruby page when the player has none. The gold and ruby buttons only add to
+ * the food page with up to two item names and amounts and remembers them. BuyFood then spends the
+ * shown price in ruby to credit those amounts to CropManager or BreedManager counters through
+ * AddFood, or switches to the ruby page when the player has too little. The gold and ruby buttons only add to
  * GameManager and close the panel.
  */
 using UnityEngine;
@@ -130,18 +130,18 @@ public class BuyItemManager : Singleton<BuyItemManager>
     }   
     /// <summary>
     /// Uses the names and amounts saved by the last SelectFood call, so SelectFood must run first.
-    /// When ruby is 0 or below, nothing is credited and the ruby page opens instead.
+    /// When ruby is below the price, nothing is credited and the ruby page opens instead.
     /// </summary>
     public void BuyFood()
     {
-        if (game.ruby>0)
+        if (game.ruby>=price)
         {
             AddFood(nameFood1, numberFood1);
             if (nameFood2 != "Null")
             {
                 AddFood(nameFood2, numberFood2);
             }
-            game.ruby -= 1;
+            game.ruby -= price;
             panelBuy.SetActive(false);
         }
         else

@@ -102,8 +102,8 @@ public class Dat : MonoBehaviour {
 				if(cropManager.numberNgo>0)
 				{
 					TrongCay(other.name);
-					// Unlike the other seeds, Corn does not call plan.Dat after sowing.
 					-- cropManager.numberNgo;
+					plan.Dat(0,gameObject,0,false,1,new Vector2(transform.position.x-1.5f,transform.position.y+2f));
 						
 				}
 				else

@@ -88,14 +88,13 @@ public class Havert : MonoBehaviour {
 			spriteRender.sprite = foodPlant [6];
 			iTween.MoveTo(gameObject, iTween.Hash("position", storageItem.transform.position, "time", 2, "easetype",iTween.EaseType.easeInSine));
 			break;
-		// The animal products read animals at indices 0, 2, 3, 4, 5 and 6; Cow and Rabbit both
-		// read index 2.
+		// The animal products read animals at indices 0 to 6.
 		case "Chicken":
 			spriteRender.sprite = animals [0];
 			iTween.MoveTo(gameObject, iTween.Hash("position", storageItem.transform.position, "time", 2, "easetype",iTween.EaseType.easeInSine));
 			break;
 		case "Cow":
-			spriteRender.sprite = animals [2];
+			spriteRender.sprite = animals [1];
 			iTween.MoveTo(gameObject, iTween.Hash("position", storageItem.transform.position, "time", 2, "easetype",iTween.EaseType.easeInSine));
 			break;
 		case "Pig":

@@ -91,11 +91,13 @@ public class Machines : MonoBehaviour
 		plan=Singleton<Plan>.Instance;
 		wait=Singleton<Wait>.Instance;
 		animator = GetComponent<Animator> ();
-		// Re-creates the visuals of goods finished before the save, once. count + 1 is the number
-		// of items.
-		for (int i = 0; i < count+1; i++) {
-			AddFoodStorage (completedFood [i]);
+		// Re-creates the visuals of goods finished before the save, once, each in its own slot.
+		// count + 1 is the number of items, and CloneFood places by count.
+		int finished = count;
+		for (count = 0; count < finished+1; count++) {
+			AddFoodStorage (completedFood [count]);
 		}
+		count = finished;
 		Innit ();
 	}
 
@@ -108,8 +110,9 @@ public class Machines : MonoBehaviour
 			animator.SetBool ("Run", true);
 			totalTime = timeFood [0] * 60;
 			CaculatedTime ();
-			// timeFood holds minutes and the elapsed time is in seconds, hence the * 60.
-			if (timeFood [0] != 0 && CaculatedTime () > (timeFood [0] * 60)) {
+			// timeFood holds minutes and the elapsed time is in seconds, hence the * 60. A job
+			// finishes only while fewer than five goods wait.
+			if (timeFood [0] != 0 && CaculatedTime () > (timeFood [0] * 60) && count < 4) {
 				ChangedInit ();
 			} else {
 				// A zero time in slot 0 means nothing is queued, so the building stops.
@@ -139,7 +142,7 @@ public class Machines : MonoBehaviour
 		prossed--;
 		for (int i = 0; i < 5; i++) {
 			if (i == 4) {
-				processFodd [i] = null;
+				processFodd [i] = string.Empty;
 				timeFood [i] = 0;
 			} else {
 				processFodd [i] = processFodd [i + 1];
@@ -371,6 +374,15 @@ public class Machines : MonoBehaviour
 		case "Brown Sugar":
 			StartMakeFood (timeBrownSugar);
 			break;
+		case "Cream":
+			StartMakeFood (timeCream);
+			break;
+		case "Cheese":
+			StartMakeFood (timeCheese);
+			break;
+		case "Butter":
+			StartMakeFood (timeButter);
+			break;
 		case "Bread":
 			StartMakeFood (timeBread);
 			break;
@@ -444,6 +456,15 @@ public class Machines : MonoBehaviour
 		break;
 	case "Brown Sugar":
 			breed.brownsugar = breed.brownsugar + 1;
+		break;
+	case "Cream":
+			breed.cream = breed.cream + 1;
+		break;
+	case "Cheese":
+			breed.cheese = breed.cheese + 1;
+		break;
+	case "Butter":
+			breed.butter = breed.butter + 1;
 		break;
 	case "Bread":
 			breed.bread = breed.bread + 1;
@@ -521,11 +542,12 @@ public class Machines : MonoBehaviour
 
 	/// <summary>
 	/// Polled every frame while running. Once the head job has run past totalTime, it moves the job
-	/// to completedFood and advances the queue.
+	/// to completedFood and advances the queue; with five goods waiting it holds until one is
+	/// collected.
 	/// </summary>
 	private void Delay(){
 		CaculatedTime ();
-		if (CaculatedTime () > totalTime) {
+		if (CaculatedTime () > totalTime && count < 4) {
 			isState = false;
 			count++;
 			completedFood [count] = processFodd [0];
@@ -588,6 +610,15 @@ public class Machines : MonoBehaviour
 			break;
 		case "Brown Sugar":
 			CloneFood ("Brown Sugar");
+			break;
+		case "Cream":
+			CloneFood ("Cream");
+			break;
+		case "Cheese":
+			CloneFood ("Cheese");
+			break;
+		case "Butter":
+			CloneFood ("Butter");
 			break;
 		case "Bread":
 			CloneFood ("Bread");
@@ -690,7 +721,7 @@ public class Machines : MonoBehaviour
 			Recieve ("Cow Feed");
 		} else {
 			// The second amount is fixed at 1, so it is not reduced by the soybeans already held.
-			buy.SelectFood ("Corn", 2 - crop.numberNgo, "Soybean", 1);
+			buy.SelectFood ("Corn", Math.Max (0, 2 - crop.numberNgo), "Soybean", 1);
 		}
 	}
 
@@ -702,7 +733,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeLon);
 			Recieve ("Pig Feed");
 		} else {
-			buy.SelectFood ("Corn", 2 - crop.numberNgo, "Carrot", 2 - crop.numberCaRot);
+			buy.SelectFood ("Corn", Math.Max (0, 2 - crop.numberNgo), "Carrot", 2 - crop.numberCaRot);
 		}
 	}
 
@@ -714,7 +745,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeDe);
 			Recieve ("Goat Feed");
 		} else {
-			buy.SelectFood ("Corn", 3 - crop.numberNgo, "Sugarcane", 2 - crop.numberMia);
+			buy.SelectFood ("Corn", Math.Max (0, 3 - crop.numberNgo), "Sugarcane", 2 - crop.numberMia);
 		}
 	}
 
@@ -737,7 +768,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeCuu);
 			Recieve ("Sheep Feed");
 		} else {
-			buy.SelectFood ("Wheat", 4 - crop.numberLuaMi, "Corn", 2 - crop.numberNgo);
+			buy.SelectFood ("Wheat", Math.Max (0, 4 - crop.numberLuaMi), "Corn", 2 - crop.numberNgo);
 		}
 	}
 
@@ -749,7 +780,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeCa);
 			Recieve ("Fish Feed");
 		} else {
-			buy.SelectFood ("Wheat", 2 - crop.numberLuaMi, "Corn", 2 - crop.numberNgo);
+			buy.SelectFood ("Wheat", Math.Max (0, 2 - crop.numberLuaMi), "Corn", 2 - crop.numberNgo);
 		}
 	}
 
@@ -873,7 +904,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeWafers);
 			Recieve ("Wafers");
 		} else {
-			buy.SelectFood ("Wheat", 2- crop.numberLuaMi,"Egg",1);
+			buy.SelectFood ("Wheat", Math.Max (0, 2- crop.numberLuaMi),"Egg",1);
 		}
 	}
 
@@ -885,7 +916,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeBiscuit);
 			Recieve ("Biscuit");
 		} else {
-			buy.SelectFood ("Wheat", 2- crop.numberLuaMi,"Egg",1);
+			buy.SelectFood ("Wheat", Math.Max (0, 2- crop.numberLuaMi),"Egg",1);
 		}
 	}
 
@@ -897,7 +928,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeCake1);
 			Recieve ("Cake 1");
 		} else {
-			buy.SelectFood ("Wheat", 3- crop.numberLuaMi,"Sugarcane",1);
+			buy.SelectFood ("Wheat", Math.Max (0, 3- crop.numberLuaMi),"Sugarcane",1);
 		}
 	}
 
@@ -909,7 +940,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeCake2);
 			Recieve ("Cake 2");
 		} else {
-			buy.SelectFood ("Wheat", 3- crop.numberLuaMi,"Sugarcane",1);
+			buy.SelectFood ("Wheat", Math.Max (0, 3- crop.numberLuaMi),"Sugarcane",1);
 		}
 	}
 
@@ -921,7 +952,7 @@ public class Machines : MonoBehaviour
 			UpdatetimeArray (timeCake3);
 			Recieve ("Cake 3");
 		} else {
-			buy.SelectFood ("Wheat", 3- crop.numberLuaMi,"Sugarcane",1);
+			buy.SelectFood ("Wheat", Math.Max (0, 3- crop.numberLuaMi),"Sugarcane",1);
 		}
 	}
 

@@ -72,7 +72,8 @@ public class MenuManager : Singleton<MenuManager>
 	/// <summary>
 	/// Stock is changed by adding number, and a load needs the current stock to be above zero.
 	/// Loads happen only while isDelete is false; DeleteMenu and VenndItem both leave it true.
-	/// While isDelete is true, number is added back to stock whatever the stock is.
+	/// While isDelete is true, number is added back to stock whatever the stock is. A fourth kind
+	/// is refused before any stock is taken.
 	/// </summary>
 	public void Check(string name, int number)
 	{
@@ -80,6 +81,11 @@ public class MenuManager : Singleton<MenuManager>
 		// 3 Wheat and 2 Corn give 5 units, 3*3 + 2*4 = 17 coins and 17 experience.
 		if (totalNumberVend < 10)
 		{
+			if (!isDelete && nameFood[2] != null && System.Array.IndexOf(nameFood, name) < 0)
+			{
+				state.text = "Items exceed number";
+				return;
+			}
 			switch (name)
 			{
 				case "Wheat":

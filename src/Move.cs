@@ -59,6 +59,8 @@ public class Move : MonoBehaviour
 		go.transform.position = new Vector3 (transform.position.x, transform.position.y + 1f, transform.position.z);
 		go.transform.parent = gameObject.transform;
 		go.name = " MoveFlash";
+		// Each press starts its own hold.
+		count = 0;
 	}
 
 	void OnMouseDrag()
@@ -66,8 +68,8 @@ public class Move : MonoBehaviour
 		if(!Singleton<UiControl>.Instance.isCheckUI){
  
 			
-			// Grows per drag call, not per second: about 100 drag frames before count passes 2 and
-			// the move begins.
+			// Grows per drag call, not per second: about 100 drag frames of one press before count
+			// passes 2 and the move begins.
 			count += 0.02f;
 			
 			if (count > 2) {
@@ -93,6 +95,8 @@ public class Move : MonoBehaviour
 					// Overlap at release means an invalid spot, so the object returns to the
 					// position saved on press.
 					gameObject.transform.position = scanPos;
+					// Leaving the overlap by snapping back sends no exit while state is false.
+					check = false;
 					GetComponent<SpriteRenderer> ().GetComponent<Renderer> ().material.color = new Color (1f, 1f, 1f, 1f);
 				} else {
 					transform.position = curPosition;

@@ -26,7 +26,7 @@ public class MoveAnimalShopOut : MonoBehaviour {
 		script = GetComponent<MoveAnimalShopOut> ();
 		// Places the new animal under the pointer on its first frame, before Update starts
 		// following.
-		gameObject.transform.localPosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.y + 10));
+		gameObject.transform.localPosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z + 10));
 	}
 
 	// Update is called once per frame
@@ -37,6 +37,7 @@ public class MoveAnimalShopOut : MonoBehaviour {
 		
 		if (Input.GetMouseButtonUp (0)) {
 			isMouseUp = true;
+			state = false;
 			Vector3 mousePos2D = gameObject.transform.localPosition;
 			// A zero-direction ray tests only the point itself; releasing over empty ground
 			// discards the animal without charging.
@@ -93,8 +94,21 @@ public class MoveAnimalShopOut : MonoBehaviour {
 		if (nameOther.name == nameChuong) {
 			transform.parent = nameOther.transform;
 			animator.SetTrigger ("Idle");
-			// Gold is charged before an inactive child slot is looked for; with no free slot the
-			// animal stays parented to the pen.
+			// The pen pre-holds inactive animals; the first inactive one is shown in place of this
+			// dragged copy, and gold is charged only then. With no free slot the copy is removed and
+			// nothing is charged.
+			Destroy (gameObject);
+			GameObject free = null;
+			foreach (Transform child in nameOther.transform) {
+				if (child.gameObject.activeSelf == false) {
+					free = child.gameObject;
+					break;
+				}
+			}
+			if (free == null) {
+				return;
+			}
+			free.SetActive (true);
 			game.gold -= pirce;
 			switch (gameObject.name) {
 			case "Chicken":
@@ -118,17 +132,6 @@ public class MoveAnimalShopOut : MonoBehaviour {
 			case "Fish":
 				buy.arrayNumberShopAnimal [6]++;
 				break;
-			}
-
-			
-			// The pen pre-holds inactive animals; the first inactive one is shown in place of this
-			// dragged copy.
-			foreach (Transform child in nameOther.transform) {
-				if (child.gameObject.activeSelf == false) {
-					child.gameObject.SetActive (true);
-					Destroy (gameObject);
-					return;
-				}
 			}
 
 		}else{

@@ -24,7 +24,7 @@ public class MoveRemainShopOut : MonoBehaviour {
 		animator = transform.GetComponent<Animator> ();
 		state = true;
 		script = GetComponent<MoveRemainShopOut> ();
-		gameObject.transform.localPosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.y + 10));
+		gameObject.transform.localPosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z + 10));
 	}
 
 	// Update is called once per frame

@@ -49,38 +49,39 @@ public class ObjectHome : MonoBehaviour {
 		switch (other.gameObject.name) {
 		case "Saw":
 			Debug.Log("1");
-			// Stock drops only when Check clears this tool's own obstacle.
+			// Stock drops only when Check clears this tool's own obstacle, and the tool is used up
+			// only there; passing over another obstacle leaves the drag going.
 			if (Check ("TreeBig", breed.cua, "Saw")) {
 				breed.cua--;
 			}
-			Destroy (other.gameObject);
+			if (gameObject.name == "TreeBig") Destroy (other.gameObject);
 			break;
 		case "Poleax":
 
 			if (Check ("TreeSmall", breed.riu, "Poleax")) {
 				breed.riu--;
 			}
-			Destroy (other.gameObject);
+			if (gameObject.name == "TreeSmall") Destroy (other.gameObject);
 			break;
 		case "Shovel":
 				// A Shovel clears both stumps and ponds, each with its own effect prefab.
 				if (Check ("TreeStump", breed.xeng, "ShovelS") || Check ("Pond", breed.xeng, "ShovelP")) {
 					breed.xeng--;
 				}
-				Destroy (other.gameObject);
+				if (gameObject.name == "TreeStump" || gameObject.name == "Pond") Destroy (other.gameObject);
 			break;
 		case "Gunpowder":
 			if (Check ("StoneBig", breed.phaoto, "Gunpowder")) {
 				breed.phaoto--;
 			}
-			Destroy (other.gameObject);
+			if (gameObject.name == "StoneBig") Destroy (other.gameObject);
 			break;
 		case "Firework":
 			// Firework uses the Gunpowder effect prefab; with no fireworks left, a Firework is offered.
 			if (Check ("StoneSmall", breed.phaonho, "Gunpowder")) {
 				breed.phaonho--;
 			}
-			Destroy (other.gameObject);
+			if (gameObject.name == "StoneSmall") Destroy (other.gameObject);
 			break;
 		}
 	}

@@ -88,7 +88,7 @@ public class RewardManager : Singleton<RewardManager>
                 // Level 2 also sends Car home and adds 85 to its goldVend.
                 Singleton<Car>.Instance.StartGoHome();
                 Singleton<Car>.Instance.goldVend += 85;
-                ShowReward("Chicken Crop: 1", "Chicken: 5", "Mil: 1", "Chicken Feed: 1","Corn: 3");
+                ShowReward("Chicken Crop: 1", "Chicken: 5", "Mil: 1", "Chicken Feed: 5","Corn: 3");
                 break;
             case 3:
                 game.ruby += 5;
@@ -187,7 +187,7 @@ public class RewardManager : Singleton<RewardManager>
             case 18:
                 breed.bangkeo += 3;
                 game.ruby += 4;
-                ShowReward("Bandage: 3", "Poleax: 4", "", "", "");
+                ShowReward("Bandage: 3", "Ruby: 4", "", "", "");
                 break;
             case 19:
                 breed.xeng += 2;

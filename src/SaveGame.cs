@@ -696,15 +696,15 @@ public class SaveGame : Singleton<SaveGame>
         // or not, so the saved "thutu" values keep each machine's position among all siblings even
         // though inactive machines are skipped.
         count = -1;
-        // Resources.Load names its asset without a file extension.
-        TextAsset myData = (TextAsset)Resources.Load("Machines.xml");
+        // Resources.Load names its asset without a file extension; the file behind it is written.
+        TextAsset myData = (TextAsset)Resources.Load("Machines");
+        string filePath = Application.dataPath + "/Resources/Machines.xml";
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
         xmldoc.LoadXml(myData.text);
-        // Here myData.text, the XML content, is passed where a file path is expected.
-        if (File.Exists(myData.text))
+        if (File.Exists(filePath))
         {
-            xmldoc.Load(myData.text);
+            xmldoc.Load(filePath);
             XmlElement root = xmldoc.DocumentElement; // Lấy ra thẻ gốc
             root.RemoveAll();
 
@@ -822,7 +822,7 @@ public class SaveGame : Singleton<SaveGame>
                     root.AppendChild(eMachines);
                 }
             }
-            xmldoc.Save(myData.text);
+            xmldoc.Save(filePath);
         }
     }
     /// <summary>
@@ -831,14 +831,15 @@ public class SaveGame : Singleton<SaveGame>
     /// </summary>
     void SaveFruitTree()
     {
-        TextAsset myData = (TextAsset)Resources.Load("FruitTree.xml");
+        TextAsset myData = (TextAsset)Resources.Load("FruitTree");
+        string filePath = Application.dataPath + "/Resources/FruitTree.xml";
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
         xmldoc.LoadXml(myData.text);
-        if (File.Exists(myData.text))
+        if (File.Exists(filePath))
         {
 
-            xmldoc.Load(myData.text);
+            xmldoc.Load(filePath);
             XmlElement root = xmldoc.DocumentElement; // Lấy ra thẻ gốc
             root.RemoveAll();
             foreach (Transform obj in fruittree.transform)
@@ -865,7 +866,7 @@ public class SaveGame : Singleton<SaveGame>
 
                 root.AppendChild(eFruitTree);
             }
-            xmldoc.Save(myData.text);
+            xmldoc.Save(filePath);
         }
     }
     /// <summary>
@@ -875,14 +876,14 @@ public class SaveGame : Singleton<SaveGame>
     void SaveChuong()
     {
         count1 = -1;
-        // This loads the same "FruitTree.xml" resource that SaveFruitTree uses.
-        TextAsset myData = (TextAsset)Resources.Load("FruitTree.xml");
+        TextAsset myData = (TextAsset)Resources.Load("Barn");
+        string filePath = Application.dataPath + "/Resources/Barn.xml";
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
         xmldoc.LoadXml(myData.text);
-        if (File.Exists(myData.text))
+        if (File.Exists(filePath))
         {
-            xmldoc.Load(myData.text);
+            xmldoc.Load(filePath);
             XmlElement root = xmldoc.DocumentElement; // Lấy ra thẻ gốc
             root.RemoveAll();
             foreach (Transform obj in barn.transform)
@@ -961,7 +962,7 @@ public class SaveGame : Singleton<SaveGame>
                 eBarn.AppendChild(eEnable);
                 root.AppendChild(eBarn);
             }
-            xmldoc.Save(myData.text);
+            xmldoc.Save(filePath);
         }
     }
     /// <summary>
@@ -969,13 +970,14 @@ public class SaveGame : Singleton<SaveGame>
     /// </summary>
     void SaveTrangTri()
     {
-        TextAsset myData = (TextAsset)Resources.Load("FruitTree.xml");
+        TextAsset myData = (TextAsset)Resources.Load("TrangTri");
+        string filePath = Application.dataPath + "/Resources/TrangTri.xml";
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
         xmldoc.LoadXml(myData.text);
-        if (File.Exists(myData.text))
+        if (File.Exists(filePath))
         {
-            xmldoc.Load(myData.text);
+            xmldoc.Load(filePath);
             XmlElement root = xmldoc.DocumentElement; // Lấy ra thẻ gốc
             root.RemoveAll();
 
@@ -998,10 +1000,8 @@ public class SaveGame : Singleton<SaveGame>
                 eTrangtri.AppendChild(eState);
                 root.AppendChild(eTrangtri);
             }
+            xmldoc.Save(filePath);
         }
-        // The Save call sits outside the File.Exists test, so it runs even when the branch above
-        // is skipped.
-        xmldoc.Save(myData.text);
     }
     /// <summary>
     /// Saves every field tile under path with its local x/y, activeSelf, and the Dat state and
@@ -1009,13 +1009,14 @@ public class SaveGame : Singleton<SaveGame>
     /// </summary>
     void SavePath()
     {
-        TextAsset myData = (TextAsset)Resources.Load("FruitTree.xml");
+        TextAsset myData = (TextAsset)Resources.Load("Path");
+        string filePath = Application.dataPath + "/Resources/Path.xml";
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
         xmldoc.LoadXml(myData.text);
-        if (File.Exists(myData.text))
+        if (File.Exists(filePath))
         {
-            xmldoc.Load(myData.text);
+            xmldoc.Load(filePath);
             XmlElement root = xmldoc.DocumentElement; // Lấy ra thẻ gốc
             root.RemoveAll();
             foreach (Transform obj in path.transform)
@@ -1053,7 +1054,6 @@ public class SaveGame : Singleton<SaveGame>
                     }
                 }
 
-                // This method builds the document but has no xmldoc.Save call.
                 ePath.AppendChild(ePosition);
                 ePath.AppendChild(ePathState);
                 ePath.AppendChild(eState);
@@ -1062,6 +1062,7 @@ public class SaveGame : Singleton<SaveGame>
                 ePath.AppendChild(eTimeChild);
                 root.AppendChild(ePath);
             }
+            xmldoc.Save(filePath);
         }
     }
 }

@@ -61,7 +61,7 @@ public class UiPlant : Singleton<UiPlant> {
 			oaihuong.SetActive (true);
 		}
 		if (level >= 26) {
-			feedSheep.SetActive(true);
+			feedGoat.SetActive(true);
 		}
 		if (level >=27){
 			popcorn2.SetActive(true);

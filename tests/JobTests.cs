@@ -138,6 +138,9 @@ public class JobTests : GameTest
         Assert.True(Get<Collider>("UI/PanelShop/PageChuong/ChickenCoop").enabled);
         Do("click Dat/Patch[1]");
         Assert.True(Shown(Plan + "/Dat/Corn"));
+        Game.level = 26;
+        Do("click Dat/Patch[1]");
+        Assert.True(Get(Plan + "/MayMoc/FeedMill/Goat Feed").activeSelf);
     }
 
     [Fact]
@@ -317,7 +320,7 @@ public class JobTests : GameTest
         Assert.Equal(1, Breed.phaonho);
         Assert.True(Shown("ObjectHavoc/TreeSmall"));
         Breed.cua = 1;
-        Do("click ObjectHavoc/TreeBig", "drag " + Plan + "/ObjectHome/Saw ObjectHavoc/TreeBig");
+        Do("click ObjectHavoc/TreeBig", "press " + Plan + "/ObjectHome/Saw", "move 192 256", "move ObjectHavoc/TreeSmall", "move ObjectHavoc/TreeBig", "release");
         Assert.False(Get("ObjectHavoc/TreeBig").activeSelf);
         Assert.Equal(0, Breed.cua);
         Assert.NotNull(GameObject.Find("Saw"));
@@ -382,6 +385,8 @@ public class JobTests : GameTest
         Assert.Equal((940, 1), (Game.gold, Buy.arrayNumberShopAnimal[0]));
         Assert.Equal(6, Get("Chuong/ChickenCoop").transform.childCount);
         Place("Animal", "Chicken", "400 500");
+        foreach (Transform animal in Get("Chuong/ChickenCoop").transform) animal.gameObject.SetActive(true);
+        Place("Animal", "Chicken", "Chuong/ChickenCoop");
         Assert.Equal((940, 1), (Game.gold, Buy.arrayNumberShopAnimal[0]));
         Assert.DoesNotContain(Engine.AllObjects(), g => g.GetComponent<MoveAnimalShopOut>() != null);
     }
@@ -394,7 +399,7 @@ public class JobTests : GameTest
         Assert.Equal(("Wheat", "3", "Corn", "2", "5"), (Get<UISprite>("UI/PanelBuy/PageFood/Food1").spriteName, Label("UI/PanelBuy/PageFood/Food1/Amount"),
             Get<UISprite>("UI/PanelBuy/PageFood/Food2").spriteName, Label("UI/PanelBuy/PageFood/Food2/Amount"), Label("UI/PanelBuy/PageFood/Price")));
         Do("click UI/PanelBuy/PageFood/BtnBuy");
-        Assert.Equal((29, 9, 2), (Game.ruby, Crop.numberLuaMi, Crop.numberNgo));
+        Assert.Equal((25, 9, 2), (Game.ruby, Crop.numberLuaMi, Crop.numberNgo));
         Assert.False(Shown("UI/PanelBuy"));
         Game.ruby = 0;
         Do("call BuyItemManager.SelectFood \"Chicken Feed,1,Null,0\"", "click UI/PanelBuy/PageFood/BtnBuy");
@@ -590,6 +595,10 @@ public class JobTests : GameTest
         var start = sunflower.position;
         Do("press TrangTri/Sunflower", "wait 2.1", "move TrangTri/Bench", "release");
         Assert.Equal(start, sunflower.position);
+        Do("press TrangTri/Sunflower", "wait 1", "release", "press TrangTri/Sunflower", "wait 1", "move 200 500", "release");
+        Assert.Equal(start, sunflower.position);
+        Do("press TrangTri/Sunflower", "wait 2.1", "move 200 500", "release");
+        Assert.NotEqual(start, sunflower.position);
     }
 
     [Fact]
@@ -609,7 +618,7 @@ public class JobTests : GameTest
         var star = GameObject.Find("Star");
         Assert.Equal(2.5f, star.transform.position.y, 1);
         var cow = Engine.AllObjects().Single(g => g.GetComponent<Havert>() != null);
-        Assert.Equal(("produce2", "Cow"), (cow.GetComponent<SpriteRenderer>().sprite.name, cow.name));
+        Assert.Equal(("produce1", "Cow"), (cow.GetComponent<SpriteRenderer>().sprite.name, cow.name));
         Do("wait 1.5");
         Assert.Null(GameObject.Find("Star"));
         Assert.Null(cow ? cow : null);

@@ -95,7 +95,7 @@ public class RuleTests : GameTest
         Assert.Equal((19, 4, 1), (Crop.numberLuaMi, Crop.numberNgo, Crop.numberAnhDao));
         Assert.Equal("RaspbenyTree", Get<UISprite>("UI/MenuStall/Item3").spriteName);
         Do("click UI/MenuStall/Goods/Carrot/Vend");
-        Assert.Equal("Items exceed number", Label("UI/MenuStall/State"));
+        Assert.Equal(("Items exceed number", 5), (Label("UI/MenuStall/State"), Crop.numberCaRot));
         for (int i = 0; i < 7; i++) Do("click UI/MenuStall/Goods/Wheat/Vend");
         Assert.Equal("", Label("UI/MenuStall/State"));
         Assert.Equal("8", Label("UI/MenuStall/Item1/Count"));
@@ -103,7 +103,7 @@ public class RuleTests : GameTest
         Assert.Equal("Exceed number", Label("UI/MenuStall/State"));
         Assert.Equal(12, Crop.numberLuaMi);
         Do("click UI/MenuStall/BtnVend");
-        Assert.Equal(8 * 3 + 4 + 25 + 6, Get<Car>("Car").goldVend);
+        Assert.Equal(8 * 3 + 4 + 25, Get<Car>("Car").goldVend);
     }
 
     [Fact]
@@ -163,6 +163,31 @@ public class RuleTests : GameTest
         Assert.Equal(("Pig Feed", 0), (mill.processFodd[0], mill.prossed));
         Assert.Equal(start.AddMinutes(44).ToString(), mill.timeStart.ToString());
         Assert.Equal(new[] { "Smoke", "Chicken Feed", "Cow Feed" }, Get("MayMoc/FeedMill").transform.Cast<Transform>().Select(t => t.name));
+    }
+
+    [Fact]
+    public void Machines_DairyJobsAndFiveWaitingGoods()
+    {
+        NewFarm();
+        Get("MayMoc/DailyMaker").SetActive(true);
+        Breed.suabo = 1;
+        Do("click MayMoc/DailyMaker", "drag " + Plan + "/MayMoc/DailyMaker/Cream MayMoc/DailyMaker", "wait 0.1");
+        var maker = Get<Machines>("MayMoc/DailyMaker");
+        Assert.Equal((1200, -1), (maker.totalTime, maker.count));
+        maker.Finished();
+        Do("wait 0.1");
+        Assert.Equal("Cream", Get("MayMoc/DailyMaker").transform.GetChild(1).name);
+        Do("click MayMoc/DailyMaker", "wait 0.1");
+        Assert.Equal((1, -1, 1), (Breed.cream, maker.count, Get("MayMoc/DailyMaker").transform.childCount));
+        maker.count = 4;
+        maker.completedFood = new[] { "Cream", "Cheese", "Butter", "Cream", "Cheese" };
+        (maker.processFodd[0], maker.timeFood[0], maker.prossed, maker.isState, maker.timeStart) = ("Butter", 80, 0, true, DateTime.Now.AddDays(-1));
+        Do("wait 0.1", "key Escape", "click UI/PanelExit/BtYes", "wait 2", "click Menu/Play", "wait 0.1");
+        maker = Get<Machines>("MayMoc/DailyMaker");
+        Assert.Equal((4, "Butter"), (maker.count, maker.processFodd[0]));
+        Assert.Equal(5, Get("MayMoc/DailyMaker").transform.Cast<Transform>().Skip(1).Select(t => t.localPosition).Distinct().Count());
+        Do("click MayMoc/DailyMaker", "wait 0.1");
+        Assert.Equal((1, 4, "Butter", ""), (Breed.cheese, maker.count, maker.completedFood[4], maker.processFodd[0]));
     }
 
     [Fact]

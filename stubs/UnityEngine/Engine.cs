@@ -292,7 +292,8 @@ namespace UnityEngine
                 .ThenByDescending(c => c.gameObject.order).FirstOrDefault();
         }
 
-        // ---- pointer: one mouse that is also one touch, and UI widget events ----
+        // ---- pointer: one mouse that is also one touch, and UI widget events; as in the engine, a
+        // pressed widget's collider also gets OnMouseDown ----
         public static class Pointer
         {
             internal static Vector2 position, lastPosition, pressPosition;
@@ -342,7 +343,7 @@ namespace UnityEngine
                     bool newlySelected = widget && selected != target;
                     if (selected != null && selected != target) Broadcast(selected, "OnSelect", false);
                     selected = widget ? target : null;
-                    if (widget) { widgetTarget = target; Broadcast(target, "OnPress", true); if (newlySelected) Broadcast(target, "OnSelect", true); }
+                    if (widget) { widgetTarget = target; Broadcast(target, "OnPress", true); if (newlySelected) Broadcast(target, "OnSelect", true); Broadcast(target, "OnMouseDown", null); }
                     else if (target != null) { worldTarget = target; Broadcast(target, "OnMouseDown", null); }
                     return;
                 }
