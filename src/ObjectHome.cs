@@ -49,47 +49,44 @@ public class ObjectHome : MonoBehaviour {
 		switch (other.gameObject.name) {
 		case "Saw":
 			Debug.Log("1");
-			// Stock drops only when Check clears this tool's own obstacle, and the tool is used up
+			// Stock drops only when Check clears this tool's own obstacle, and Check uses the tool up
 			// only there; passing over another obstacle leaves the drag going.
-			if (Check ("TreeBig", breed.cua, "Saw")) {
+			if (Check ("TreeBig", breed.cua, "Saw", other.gameObject)) {
 				breed.cua--;
 			}
-			if (gameObject.name == "TreeBig") Destroy (other.gameObject);
 			break;
 		case "Poleax":
 
-			if (Check ("TreeSmall", breed.riu, "Poleax")) {
+			if (Check ("TreeSmall", breed.riu, "Poleax", other.gameObject)) {
 				breed.riu--;
 			}
-			if (gameObject.name == "TreeSmall") Destroy (other.gameObject);
 			break;
 		case "Shovel":
 				// A Shovel clears both stumps and ponds, each with its own effect prefab.
-				if (Check ("TreeStump", breed.xeng, "ShovelS") || Check ("Pond", breed.xeng, "ShovelP")) {
+				if (Check ("TreeStump", breed.xeng, "ShovelS", other.gameObject) || Check ("Pond", breed.xeng, "ShovelP", other.gameObject)) {
 					breed.xeng--;
 				}
-				if (gameObject.name == "TreeStump" || gameObject.name == "Pond") Destroy (other.gameObject);
 			break;
 		case "Gunpowder":
-			if (Check ("StoneBig", breed.phaoto, "Gunpowder")) {
+			if (Check ("StoneBig", breed.phaoto, "Gunpowder", other.gameObject)) {
 				breed.phaoto--;
 			}
-			if (gameObject.name == "StoneBig") Destroy (other.gameObject);
 			break;
 		case "Firework":
 			// Firework uses the Gunpowder effect prefab; with no fireworks left, a Firework is offered.
-			if (Check ("StoneSmall", breed.phaonho, "Gunpowder")) {
+			if (Check ("StoneSmall", breed.phaonho, "Gunpowder", other.gameObject)) {
 				breed.phaonho--;
 			}
-			if (gameObject.name == "StoneSmall") Destroy (other.gameObject);
 			break;
 		}
 	}
 	// GUI havoc
-	bool Check(string name,int number,string nameHavoc){
-		// Acts only when the tool matches this obstacle; with stock it spawns the effect, hides
-		// the obstacle and returns true, otherwise it opens buying the missing tool.
+	bool Check(string name,int number,string nameHavoc,GameObject tool){
+		// Acts only when the tool matches this obstacle: the tool is used up, and with stock it
+		// spawns the effect, hides the obstacle and returns true, otherwise it opens buying the
+		// missing tool.
 		if (gameObject.name == name) {
+			Destroy (tool);
 			if (number > 0) {
 				GameObject trunkSmall =(GameObject)Instantiate (Resources.Load ("Prefabs/Havoc/"+nameHavoc));
 				trunkSmall.transform.localPosition =gameObject.transform.position;
