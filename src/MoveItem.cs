@@ -22,7 +22,7 @@ public class MoveItem : MonoBehaviour {
 		
 		if (pressed == 1) {
 			
-			gameObject.transform.position =   UICamera.currentCamera.ScreenToWorldPoint((Vector2) UICamera.currentTouch.pos);
+			gameObject.transform.position =   UICamera.currentCamera.ScreenToWorldPoint(UICamera.currentTouch.pos);
 			
 			
 			// Moved to the Default layer so world objects can collide with it while dragged.
@@ -36,7 +36,7 @@ public class MoveItem : MonoBehaviour {
 	void OnDrag()
 	{
 
-		gameObject.transform.position =   UICamera.currentCamera.ScreenToWorldPoint((Vector2) UICamera.currentTouch.pos);
+		gameObject.transform.position =   UICamera.currentCamera.ScreenToWorldPoint(UICamera.currentTouch.pos);
 
 	}
 }

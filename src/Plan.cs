@@ -281,10 +281,10 @@ public class Plan : Singleton<Plan>
     void CountDownTimer()
     {
         timeRemaining -= 1;
-        int hour = (int)timeRemaining / 3600;
-        int minutes = (int)(timeRemaining - hour * 3600);
-        int minute = (int)minutes / 60;
-        int second = (int)minutes - (minute * 60);
+        int hour = timeRemaining / 3600;
+        int minutes = timeRemaining - hour * 3600;
+        int minute = minutes / 60;
+        int second = minutes - (minute * 60);
         string textHour;
         string textMinute;
         string textSecond;
@@ -307,7 +307,7 @@ public class Plan : Singleton<Plan>
         {
             CancelInvoke();
         }
-        float countSecond = ((float)timeRemaining);
+        float countSecond = timeRemaining;
         float progress = 1-countSecond / timeTotal;
         progressBar.value = progress;
         nameObject.text = treeName;
