@@ -67,8 +67,7 @@ public class BreedManager : Singleton<BreedManager>
 		// Labels are refreshed every frame; the after value previews the +25 from one upgrade.
 		labelStorage.text = "" + totalBreed + " / " + totalStorage;
 		labelBefor.text = "" + totalStorage;
-		int str = totalStorage + 25;
-		labelAfter.text = "" + str;
+		labelAfter.text = "" + (totalStorage + 25);
 		ShowCheck ();
 		TotalFood ();
 		ShowFood ();

@@ -28,10 +28,6 @@ public class CameraManager : Singleton<CameraManager>
 	    {
             if (Input.touchCount == 1)
             {
-                Vector2 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                Vector2 mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-                float boundsLeft = Screen.width * 0.20f;
-                float boundsRight = Screen.width - (Screen.width * 0.20f);
                 // GetMouseButtonDown is true only on the frame of the press. A new press therefore
                 // resets dragOrigin, and the camera does not move on that frame.
                 if (Input.GetMouseButtonDown(0))

@@ -182,8 +182,7 @@ public class CropManager : Singleton <CropManager>
 		panelUpgrade.SetActive(true);
 		labelBefor.text = ""+numberStoreFood;
 		// Preview only; capacity changes in CheckUpgrade.
-		int next = numberStoreFood +25;
-		labelAfter.text = ""+next;
+		labelAfter.text = ""+(numberStoreFood +25);
 	}
 
 	void UpdateFoodStorage()
