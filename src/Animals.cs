@@ -202,13 +202,13 @@ public class Animals : MonoBehaviour
 		currentDate = System.DateTime.Now;
 		// Round-trips the start time through its binary form, giving the same DateTime including
 		// Kind.
-		long temp = Convert.ToInt64 (timeStart.ToBinary ().ToString ());
-		System.DateTime timeCoutinue = System.DateTime.FromBinary (temp);
+		long startBinary = Convert.ToInt64 (timeStart.ToBinary ().ToString ());
+		System.DateTime timeCoutinue = System.DateTime.FromBinary (startBinary);
 		TimeSpan difference = currentDate.Subtract (timeCoutinue);
 		// Elapsed whole seconds, e.g. 1 minute 5 seconds gives 65; timeca doubles as 60 seconds
 		// per minute.
-		int m = difference.Days * 24 * 3600 + difference.Hours * 3600 + difference.Minutes * timeca + difference.Seconds;
-		if (m > totalTime) {
+		int elapsed = difference.Days * 24 * 3600 + difference.Hours * 3600 + difference.Minutes * timeca + difference.Seconds;
+		if (elapsed > totalTime) {
 			state = State.Finish;
 			animator.SetTrigger ("Finish");
 		}

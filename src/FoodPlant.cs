@@ -74,8 +74,8 @@ public class FoodPlant : MonoBehaviour {
 		
 		currentDate = System.DateTime.Now;
 		// Round-trips timeStart through its binary form; the resulting DateTime equals timeStart.
-		long elapsedTicks = Convert.ToInt64(timeStart.ToBinary().ToString());
-		DateTime newDate = DateTime.FromBinary(elapsedTicks);
+		long startBinary = Convert.ToInt64(timeStart.ToBinary().ToString());
+		DateTime newDate = DateTime.FromBinary(startBinary);
 		TimeSpan span = currentDate.Subtract(newDate);
 		// Whole elapsed seconds; for example 1 day 2 h 3 min 4 s gives 93784.
 		int total = span.Days*24*3600 + span.Hours*3600 + span.Minutes*60 + span.Seconds;

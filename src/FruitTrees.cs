@@ -108,8 +108,8 @@ public class FruitTrees : MonoBehaviour {
 	{
 		
 		currentDate = System.DateTime.Now;
-		long elapsedTicks = Convert.ToInt64(timeStart.ToBinary().ToString());
-		DateTime newDate = DateTime.FromBinary(elapsedTicks);
+		long startBinary = Convert.ToInt64(timeStart.ToBinary().ToString());
+		DateTime newDate = DateTime.FromBinary(startBinary);
 		TimeSpan span = currentDate.Subtract(newDate);
 		int total = span.Days*24*3600 + span.Hours*3600 + span.Minutes*60 + span.Seconds;
 		return total;

@@ -33,8 +33,8 @@ public class Load : MonoBehaviour {
             DateTime now = DateTime.Now;
             // Turning the date into binary and back yields the same DateTime, so dateTimeStart1
             // equals dateTimeStart.
-            long tempLongStart = Convert.ToInt64(dateTimeStart.ToBinary().ToString());
-            DateTime dateTimeStart1 = DateTime.FromBinary(tempLongStart);
+            long startBinary = Convert.ToInt64(dateTimeStart.ToBinary().ToString());
+            DateTime dateTimeStart1 = DateTime.FromBinary(startBinary);
             TimeSpan time = now.Subtract(dateTimeStart1);
             // Whole seconds elapsed; 1 day 2 hours gives 93600, which passes the 86400 threshold.
             int timeCount = time.Days * 24 * 3600 + time.Hours * 3600 + time.Minutes * 60 + time.Seconds;

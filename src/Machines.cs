@@ -530,14 +530,14 @@ public class Machines : MonoBehaviour
 		DateTime dt = System.DateTime.Now;
 		// Round-trips timeStart through its binary form so its Kind is kept for the subtraction
 		// below.
-		Int64 retVal = Convert.ToInt64(timeStart.ToBinary().ToString());
-		DateTime time = System.DateTime.FromBinary(retVal);
+		Int64 startBinary = Convert.ToInt64(timeStart.ToBinary().ToString());
+		DateTime time = System.DateTime.FromBinary(startBinary);
 		TimeSpan ts = dt.Subtract(time);
 
-		int n =  ts.Days * 24 * 3600 + ts.Hours * 3600 + ts.Minutes * 60 + ts.Seconds;
+		int elapsed = ts.Days * 24 * 3600 + ts.Hours * 3600 + ts.Minutes * 60 + ts.Seconds;
 		// Converts the elapsed span to whole seconds, dropping milliseconds. For example, 1 day 2
 		// h 3 min 4 s gives 86400 + 7200 + 180 + 4 = 93784.
-		return n;
+		return elapsed;
 	}
 
 	/// <summary>

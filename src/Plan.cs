@@ -282,9 +282,9 @@ public class Plan : Singleton<Plan>
     {
         timeRemaining -= 1;
         int hour = timeRemaining / 3600;
-        int minutes = timeRemaining - hour * 3600;
-        int minute = minutes / 60;
-        int second = minutes - (minute * 60);
+        int secondsOfHour = timeRemaining - hour * 3600;
+        int minute = secondsOfHour / 60;
+        int second = secondsOfHour - (minute * 60);
         string textHour;
         string textMinute;
         string textSecond;
