@@ -79,15 +79,15 @@ public class BuyItemManager : Singleton<BuyItemManager>
         ShowPanel(2);        
     }
     /// <summary>
-    /// tg is the index of the child to show, and panelBuy must have at least three children. Any tg
-    /// outside 0..2 hides all three.
+    /// page is the index of the child to show, and panelBuy must have at least three children. Any
+    /// page outside 0..2 hides all three.
     /// </summary>
-    private void ShowPanel(int tg)
+    private void ShowPanel(int page)
     {
         panelBuy.SetActive(true);
         for (int i = 0; i < 3; i++)
         {
-            if (i == tg)
+            if (i == page)
             {
                 panelBuy.transform.GetChild(i).gameObject.SetActive(true);
             }

@@ -8,7 +8,7 @@ public class MenuManager : Singleton<MenuManager>
 {
 	private int totalNumberVend;
 	private int totalGold = 0;
-	private int totalExpenvice = 0;
+	private int totalExperience = 0;
 	private int count = 0;
 
 	public bool isDelete = false;
@@ -95,7 +95,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberLuaMi += number;
 						totalGold += 3;
-						totalExpenvice += 3;
+						totalExperience += 3;
 						Recive(name);
 						
 					}
@@ -118,7 +118,7 @@ public class MenuManager : Singleton<MenuManager>
 						Recive(name);
 						Singleton<CropManager>.Instance.numberMia += number;
 						totalGold += 5;
-						totalExpenvice += 5;
+						totalExperience += 5;
 						
 					}
 				}
@@ -139,7 +139,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberNgo += number;
 						totalGold += 4;
-						totalExpenvice += 4;
+						totalExperience += 4;
 						Recive(name);
 						
 					}
@@ -162,7 +162,7 @@ public class MenuManager : Singleton<MenuManager>
 						Singleton<CropManager>.Instance.numberDauTuong += number;
 						Recive(name);
 						totalGold += 7;
-						totalExpenvice += 7;
+						totalExperience += 7;
 						
 					}
 				}
@@ -183,7 +183,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberOaiHuong += number;
 						totalGold += 10;
-						totalExpenvice += 10;
+						totalExperience += 10;
 						Recive(name);
 						
 					}
@@ -205,7 +205,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberCaRot += number;
 						totalGold += 6;
-						totalExpenvice += 6;
+						totalExperience += 6;
 						Recive(name);
 						
 					}
@@ -227,7 +227,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberTao += number;
 						totalGold += 20;
-						totalExpenvice += 20;
+						totalExperience += 20;
 						Recive(name);
 						
 					}
@@ -249,7 +249,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberAnhDao += number;
 						totalGold += 25;
-						totalExpenvice += 25;
+						totalExperience += 25;
 						Recive(name);
 					}
 				}
@@ -270,7 +270,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberManXoi += number;
 						totalGold += 30;
-						totalExpenvice += 30;
+						totalExperience += 30;
 						Recive(name);
 						
 					}
@@ -293,7 +293,7 @@ public class MenuManager : Singleton<MenuManager>
 						Singleton<CropManager>.Instance.numberCaCao += number;
 						Recive(name);
 						totalGold += 35;
-						totalExpenvice += 35;
+						totalExperience += 35;
 						
 					}
 				}
@@ -314,7 +314,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<CropManager>.Instance.numberCaPhe += number;
 						totalGold += 40;
-						totalExpenvice += 40;
+						totalExperience += 40;
 						Recive(name);
 						
 					}
@@ -337,7 +337,7 @@ public class MenuManager : Singleton<MenuManager>
 						Recive(name);
 						Singleton<BreedManager>.Instance.molasses += number;
 						totalGold += 15;
-						totalExpenvice += 15;
+						totalExperience += 15;
 					}
 				}
 				else
@@ -357,7 +357,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.whitesugar += number;
 						totalGold += 30;
-						totalExpenvice += 30;
+						totalExperience += 30;
 						Recive(name);
 						
 					}
@@ -379,7 +379,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.brownsugar += number;
 						totalGold += 35;
-						totalExpenvice += 35;
+						totalExperience += 35;
 						Recive(name);
 					}
 				}
@@ -400,7 +400,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.cream += number;
 						totalGold += 20;
-						totalExpenvice += 20;
+						totalExperience += 20;
 						Recive(name);
 					}
 				}
@@ -421,7 +421,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.cheese += number;
 						totalGold += 40;
-						totalExpenvice += 40;
+						totalExperience += 40;
 						Recive(name);
 						
 					}
@@ -443,7 +443,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.butter += number;
 						totalGold += 60;
-						totalExpenvice += 60;
+						totalExperience += 60;
 						Recive(name);
 						
 					}
@@ -465,7 +465,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.bread += number;
 						totalGold += 10;
-						totalExpenvice += 10;
+						totalExperience += 10;
 						Recive(name);
 						
 					}
@@ -487,7 +487,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.wafers += number;
 						totalGold += 15;
-						totalExpenvice += 15;
+						totalExperience += 15;
 						Recive(name);
 						
 					}
@@ -509,7 +509,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.biscuit += number;
 						totalGold += 30;
-						totalExpenvice += 30;
+						totalExperience += 30;
 						Recive(name);
 						
 					}
@@ -531,7 +531,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.smack += number;
 						totalGold += 100;
-						totalExpenvice += 100;
+						totalExperience += 100;
 						Recive(name);
 						
 					}
@@ -553,7 +553,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.beanie += number;
 						totalGold += 120;
-						totalExpenvice += 120;
+						totalExperience += 120;
 						Recive(name);
 						
 					}
@@ -575,7 +575,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.sweater += number;
 						totalGold += 140;
-						totalExpenvice += 140;
+						totalExperience += 140;
 						Recive(name);
 						
 					}
@@ -597,7 +597,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.cake1 += number;
 						totalGold += 30;
-						totalExpenvice += 30;
+						totalExperience += 30;
 						Recive(name);
 						
 					}
@@ -619,7 +619,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.cake2 += number;
 						totalGold += 40;
-						totalExpenvice += 40;
+						totalExperience += 40;
 						Recive(name);
 						
 					}
@@ -641,7 +641,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.cake3 += number;
 						totalGold += 50;
-						totalExpenvice += 50;
+						totalExperience += 50;
 						Recive(name);
 						
 					}
@@ -665,7 +665,7 @@ public class MenuManager : Singleton<MenuManager>
 						// Popcorn, Popcorn 2 and Fish give different coin and experience amounts;
 						// every other good gives equal amounts of both.
 						totalGold += 20;
-						totalExpenvice += 50;
+						totalExperience += 50;
 						Recive(name);
 						
 					}
@@ -687,7 +687,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.popcorn2 += number;
 						totalGold += 30;
-						totalExpenvice += 70;
+						totalExperience += 70;
 						Recive(name);
 						
 					}
@@ -709,7 +709,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.trungga += number;
 						totalGold += 7;
-						totalExpenvice += 7;
+						totalExperience += 7;
 						Recive(name);
 						
 					}
@@ -731,7 +731,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.suabo += number;
 						totalGold += 10;
-						totalExpenvice += 10;
+						totalExperience += 10;
 						Recive(name);
 						
 					}
@@ -753,7 +753,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.thitlon += number;
 						totalGold += 15;
-						totalExpenvice += 15;
+						totalExperience += 15;
 						Recive(name);
 						
 					}
@@ -775,7 +775,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.thittho += number;
 						totalGold += 17;
-						totalExpenvice += 17;
+						totalExperience += 17;
 						Recive(name);
 						
 					}
@@ -797,7 +797,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.longcuu += number;
 						totalGold += 20;
-						totalExpenvice += 20;
+						totalExperience += 20;
 						Recive(name);
 						
 					}
@@ -819,7 +819,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.suade += number;
 						totalGold += 30;
-						totalExpenvice += 30;
+						totalExperience += 30;
 						Recive(name);
 						
 					}
@@ -841,7 +841,7 @@ public class MenuManager : Singleton<MenuManager>
 					{
 						Singleton<BreedManager>.Instance.ca += number;
 						totalGold += 100;
-						totalExpenvice += 50;
+						totalExperience += 50;
 						Recive(name);
 						
 					}
@@ -866,25 +866,25 @@ public class MenuManager : Singleton<MenuManager>
 	}
 
 	/// <summary>
-	/// Each call counts one more unit toward the ten-unit cap. tg selects Item1 to Item3. The item
+	/// Each call counts one more unit toward the ten-unit cap. slot selects Item1 to Item3. The item
 	/// name is used as the NGUI sprite name, so the atlas needs sprites named exactly like the
 	/// goods.
 	/// </summary>
-	void ChangedFood(string nameFood, int tg, int total)
+	void ChangedFood(string nameFood, int slot, int total)
 	{
 		Singleton<MenuFood>.Instance.ShowNumberOfFood();
 		totalNumberVend++;
-		if (tg == 0)
+		if (slot == 0)
 		{
 			Item1.gameObject.GetComponent<UISprite>().spriteName = nameFood;
 			Item1.gameObject.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = string.Empty + total;
 		}
-		if (tg == 1)
+		if (slot == 1)
 		{
 			Item2.gameObject.GetComponent<UISprite>().spriteName = nameFood;
 			Item2.gameObject.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = string.Empty + total;
 		}
-		if (tg == 2)
+		if (slot == 2)
 		{
 			Item3.gameObject.GetComponent<UISprite>().spriteName = nameFood;
 			Item3.gameObject.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = string.Empty + total;
@@ -900,7 +900,7 @@ public class MenuManager : Singleton<MenuManager>
 		isDelete = true;
 		totalNumberVend = 0;
 		totalGold = 0;
-		totalExpenvice = 0;
+		totalExperience = 0;
 		for (int i = 0; i < 3; i++)
 		{
 			if (nameFood[i] != null)
@@ -941,12 +941,12 @@ public class MenuManager : Singleton<MenuManager>
 	{
 
 		Singleton<Car>.Instance.goldVend = totalGold;
-		Singleton<Car>.Instance.experience = totalExpenvice;
+		Singleton<Car>.Instance.experience = totalExperience;
 		Singleton<Car>.Instance.MoveCarItem();
 		isDelete = true;
 		totalNumberVend = 0;
 		totalGold = 0;
-		totalExpenvice = 0;
+		totalExperience = 0;
 		for (int i = 0; i < 3; i++)
 		{
 			nameFood[i] = null;

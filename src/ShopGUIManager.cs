@@ -166,12 +166,12 @@ public class ShopGUIManager : Singleton<ShopGUIManager> {
 		obj.transform.FindChild ("LabelNumber").gameObject.SetActive (true);
 	}
 	/// <summary>
-	/// Generic count writer for the first tg buttons, where number and max must have at least tg
-	/// entries. The max label here begins with "/ " with a space, unlike the per-tab writers that
-	/// use "/".
+	/// Generic count writer for the first buttonCount buttons, where number and max must have at
+	/// least buttonCount entries. The max label here begins with "/ " with a space, unlike the
+	/// per-tab writers that use "/".
 	/// </summary>
-	private void ShowNumber(GameObject[] button,int tg,int[] number,int[] max){
-		for(int i = 0 ; i < tg ; i ++){
+	private void ShowNumber(GameObject[] button,int buttonCount,int[] number,int[] max){
+		for(int i = 0 ; i < buttonCount ; i ++){
 			button[i].transform.FindChild ("LabelNumber").gameObject.GetComponent<UILabel>().text = string.Empty + number[i];
 			button[i].transform.FindChild ("LabelNumber").transform.GetChild (0).GetComponent<UILabel>().text = "/ " + max[i];
 		}
