@@ -62,20 +62,20 @@ public class ShopGUIManager : Singleton<ShopGUIManager> {
 	}
 
 	
-	private void ShowButton(bool c, bool a, bool m, bool t,bool tt)
+	private void ShowButton(bool chuong, bool animal, bool mayMoc, bool tree,bool trangTri)
 	{
-		selectButton[0].SetActive (c);
-		selectButton[1].SetActive (a);
-		selectButton[2].SetActive (m);
-		selectButton[3].SetActive (t);
-		selectButton[4].SetActive (tt);
+		selectButton[0].SetActive (chuong);
+		selectButton[1].SetActive (animal);
+		selectButton[2].SetActive (mayMoc);
+		selectButton[3].SetActive (tree);
+		selectButton[4].SetActive (trangTri);
 	}
-	private void Shop(bool c,bool a,bool m, bool t,bool tt){
-		selectObject [0].SetActive (c);
-		selectObject [1].SetActive (a);
-		selectObject [2].SetActive (m);
-		selectObject [3].SetActive (t);
-		selectObject [4].SetActive (tt);
+	private void Shop(bool chuong,bool animal,bool mayMoc, bool tree,bool trangTri){
+		selectObject [0].SetActive (chuong);
+		selectObject [1].SetActive (animal);
+		selectObject [2].SetActive (mayMoc);
+		selectObject [3].SetActive (tree);
+		selectObject [4].SetActive (trangTri);
 	}
 	/// <summary>
 	/// Unlocks shop buttons by level. Thresholds are cumulative: at level 10, every block from 2 to
