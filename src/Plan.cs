@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,7 +19,6 @@ public class Plan : Singleton<Plan>
     GameManager game;
     CropManager crop;
     public Text[] labelfoodplant;
-    static  Dictionary<string, int>cf;
 
     /// <summary>
     /// Any mouse release that hits no 2D collider closes every sub-panel, so clicks on empty ground

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Plays animal cue sounds and keeps the music and animal mute toggles. Both flags are static, so
@@ -8,7 +7,6 @@ using System.Collections.Generic;
 public class SoundManager : Singleton<SoundManager> {
 	public static bool isBackground;
 	public static bool isAnimal;
-	private static Dictionary<string,int> bd;
 
 	/// <summary>
 	/// Start clears the flags, so mute state resets on each scene start and is never saved.
