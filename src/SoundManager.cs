@@ -27,8 +27,7 @@ public class SoundManager : Singleton<SoundManager> {
 			break;
 		}
 		case("Cow"):{
-			// The "Cow" cues are played through SoundCrow.
-			SoundCrow(state);
+			SoundCow(state);
 			break;
 		}
 		case("Pig"):{
@@ -49,7 +48,7 @@ public class SoundManager : Singleton<SoundManager> {
 		print("da chay sound background!!!!!!!!!!!!!!1");
 		AudioController.PlayMusic ("Background");
 	}
-	private void SoundCrow(bool state){
+	private void SoundCow(bool state){
 		if (state) {
 			// Cues go through PlayMusic, so each call replaces whatever is playing on the music
 			// channel rather than layering.
