@@ -83,8 +83,8 @@ public class ObjectHome : MonoBehaviour {
 	// GUI havoc
 	bool Check(string name,int number,string nameHavoc,GameObject tool){
 		// Acts only when the tool matches this obstacle: the tool is used up, and with stock it
-		// spawns the effect, hides the obstacle and returns true, otherwise it opens buying the
-		// missing tool.
+		// spawns the effect, hides the obstacle and returns true, otherwise it offers the dragged
+		// tool (named as in the switch above) for sale.
 		if (gameObject.name == name) {
 			Destroy (tool);
 			if (number > 0) {
@@ -94,10 +94,8 @@ public class ObjectHome : MonoBehaviour {
 				return true;
 			} else  if(name == "TreeStump" || name == "Pond"){
 				Singleton<BuyItemManager>.Instance.SelectFood ("Shovel", 1, "Null", 0);
-			} else if(name == "StoneSmall"){
-				Singleton<BuyItemManager>.Instance.SelectFood ("Firework", 1, "Null", 0);
 			}else
-				Singleton<BuyItemManager>.Instance.SelectFood (nameHavoc, 1, "Null", 0);
+				Singleton<BuyItemManager>.Instance.SelectFood (tool.name, 1, "Null", 0);
 		}
 		return false;
 	}
